@@ -68,6 +68,7 @@ public sealed class MAQueue
 			{
 				var w = i < 0 ? (tail + i) : (tail - i);
 				weigh += w;
+				sum += w * ((float[])list[i + N / 2])[j];
 			}
 			values[j] = sum / weigh;
 		}
@@ -128,6 +129,7 @@ public sealed class MAQueue
 		private Node current;
 		/** 当前链表中节点数 */
 		public int Count = 0;
+		public object this[int index] { get { Node n = head.Next; while (index-- > 0) n = n.Next; return n.Value; } }
 
 		public LinkedList()
 		{

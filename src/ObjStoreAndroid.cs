@@ -20,7 +20,7 @@ namespace JalriZo
     {
         #region Public Variables
 
-        public string theURL = "https://objc01.thinkon.com";
+        public string theURL = System.Environment.GetEnvironmentVariable("OBJSTORE_URL") ?? "https://objc01.thinkon.com";
 
         #endregion Public Variables
 

@@ -69,8 +69,8 @@ namespace JalriZo
             panelList = new List<UpdateControls>();
             // ArrayLength gives 0 instead of throwing when the array is null, so a report with no
             // updates loads empty.
-            updateTimeLength = ArrayLength(Report.rptData.updateTime);
-            descrpLength = ArrayLength(Report.rptData.upDesc);
+            updateTimeLength = ArrayLength(LorderoReport.rptData.updateTime);
+            descrpLength = ArrayLength(LorderoReport.rptData.upDesc);
 
             LoadReport();
         }
@@ -353,7 +353,7 @@ namespace JalriZo
             // line up when descriptions exist.
             if (updateTimeLength != 0)
             {
-                foreach (DateTime element in Report.rptData.updateTime)
+                foreach (DateTime element in LorderoReport.rptData.updateTime)
                 {
                     controls = new UpdateControls();
                     View myControl = CreatePanel();
@@ -361,9 +361,9 @@ namespace JalriZo
                     UpdateTime(controls.updateTime, element);
                     if (descrpLength != 0)
                     {
-                        if(Report.rptData.upDesc[count] != null)
+                        if(LorderoReport.rptData.upDesc[count] != null)
                         {
-                            controls.description.Text = Report.rptData.upDesc[count];
+                            controls.description.Text = LorderoReport.rptData.upDesc[count];
                         }
                     }
                     // Loaded updates already have a time, so Now is turned off for them. New
@@ -413,8 +413,8 @@ namespace JalriZo
         {  
             if (ValidateFields())
             {
-                List<DateTime> dates = WeatherReportManager.CreateDateList(Report.rptData.updateTime);
-                List<string> descriptions = WeatherReportManager.CreateStringList(Report.rptData.upDesc);
+                List<DateTime> dates = WeatherReportManager.CreateDateList(LorderoReport.rptData.updateTime);
+                List<string> descriptions = WeatherReportManager.CreateStringList(LorderoReport.rptData.upDesc);
                 // Only the list type is kept. Both lists are emptied and rebuilt entirely from the
                 // panels still present.
                 dates.Clear();
@@ -430,13 +430,13 @@ namespace JalriZo
                     descriptions.Add(element.description.Text); 
                 }
 
-                Report.rptData.updateTime = dates.ToArray();
-                Report.rptData.upDesc = descriptions.ToArray(); 
+                LorderoReport.rptData.updateTime = dates.ToArray();
+                LorderoReport.rptData.upDesc = descriptions.ToArray(); 
                 
                 // This path has no driver folder, while serializeReport is passed the driver
                 // separately.
-                Connections.ReportPath = Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + Connections.phone + string.Format("/Report{0}.xml", Report.rptData.reportTime);
-                SerializeTools.serializeReport(Report.rptData, Report.rptData.reportTime, Connections.phone.ToString(), Connections.driver);
+                Connections.ReportPath = Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + Connections.phone + string.Format("/Report{0}.xml", LorderoReport.rptData.reportTime);
+                SerializeTools.serializeReport(LorderoReport.rptData, LorderoReport.rptData.reportTime, Connections.phone.ToString(), Connections.driver);
                 Toast.MakeText(Android.App.Application.Context, "Updates Saved", ToastLength.Short).Show();                
             }
             else

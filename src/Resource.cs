@@ -198,6 +198,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f020000
 			public const int blackclipboards = 2130837504;
 			
+			// aapt resource value: 0x7f020061
+			public const int blackmetallic = 2130837601;
+			
 			// aapt resource value: 0x7f020001
 			public const int brockRoadButton = 2130837505;
 			
@@ -272,6 +275,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f020019
 			public const int button_weather_selected = 2130837529;
+			
+			// aapt resource value: 0x7f020062
+			public const int CBlueBtn = 2130837602;
 			
 			// aapt resource value: 0x7f02001a
 			public const int common_full_open_on_phone = 2130837530;
@@ -399,14 +405,29 @@ namespace JalriZo {
 			// aapt resource value: 0x7f020043
 			public const int common_plus_signin_btn_text_light_pressed = 2130837571;
 			
+			// aapt resource value: 0x7f020063
+			public const int CRedBtn = 2130837603;
+			
 			// aapt resource value: 0x7f020044
 			public const int down_arrow = 2130837572;
+			
+			// aapt resource value: 0x7f020064
+			public const int emerald = 2130837604;
 			
 			// aapt resource value: 0x7f020045
 			public const int gearsWhiteicon = 2130837573;
 			
+			// aapt resource value: 0x7f020065
+			public const int gpscheck = 2130837605;
+			
 			// aapt resource value: 0x7f020046
 			public const int gpsConnection = 2130837574;
+			
+			// aapt resource value: 0x7f020066
+			public const int gpsno = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int gpsyes = 2130837607;
 			
 			// aapt resource value: 0x7f020047
 			public const int GreenCheck = 2130837575;
@@ -416,6 +437,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f020049
 			public const int icon = 2130837577;
+			
+			// aapt resource value: 0x7f020068
+			public const int li_background = 2130837608;
 			
 			// aapt resource value: 0x7f02004a
 			public const int LinearLayoutBorders = 2130837578;
@@ -435,8 +459,20 @@ namespace JalriZo {
 			// aapt resource value: 0x7f02004f
 			public const int logoutIcon = 2130837583;
 			
+			// aapt resource value: 0x7f020069
+			public const int metal1 = 2130837609;
+			
+			// aapt resource value: 0x7f02006a
+			public const int metal2 = 2130837610;
+			
 			// aapt resource value: 0x7f020050
 			public const int Miller = 2130837584;
+			
+			// aapt resource value: 0x7f02006b
+			public const int my_logo = 2130837611;
+			
+			// aapt resource value: 0x7f02006c
+			public const int nowBtn = 2130837612;
 			
 			// aapt resource value: 0x7f020051
 			public const int pause = 2130837585;
@@ -467,6 +503,27 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f02005a
 			public const int satRed = 2130837594;
+			
+			// aapt resource value: 0x7f02006d
+			public const int silverb = 2130837613;
+			
+			// aapt resource value: 0x7f02006e
+			public const int tab2selected = 2130837614;
+			
+			// aapt resource value: 0x7f02006f
+			public const int tab2SelectorBot = 2130837615;
+			
+			// aapt resource value: 0x7f020070
+			public const int tab2SelectorMid = 2130837616;
+			
+			// aapt resource value: 0x7f020071
+			public const int tab2SelectorTop = 2130837617;
+			
+			// aapt resource value: 0x7f020072
+			public const int tabbuttonselector = 2130837618;
+			
+			// aapt resource value: 0x7f020073
+			public const int tick = 2130837619;
 			
 			// aapt resource value: 0x7f02005b
 			public const int tinyClipIcon = 2130837595;
@@ -499,8 +556,26 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0011
 			public const int Camerascroll = 2131361809;
 			
+			// aapt resource value: 0x7f0a01bd
+			public const int Clean = 2131362237;
+			
+			// aapt resource value: 0x7f0a01be
+			public const int Confirm = 2131362238;
+			
+			// aapt resource value: 0x7f0a01bf
+			public const int Drift = 2131362239;
+			
+			// aapt resource value: 0x7f0a01c0
+			public const int DynamicContainer = 2131362240;
+			
+			// aapt resource value: 0x7f0a01c1
+			public const int ECMBox = 2131362241;
+			
 			// aapt resource value: 0x7f0a018c
 			public const int FreezingRain = 2131362188;
+			
+			// aapt resource value: 0x7f0a01c2
+			public const int Full = 2131362242;
 			
 			// aapt resource value: 0x7f0a001f
 			public const int HosLayout = 2131361823;
@@ -523,6 +598,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a018f
 			public const int Mix = 2131362191;
 			
+			// aapt resource value: 0x7f0a01c3
+			public const int OperationsTable = 2131362243;
+			
 			// aapt resource value: 0x7f0a018a
 			public const int PCPN = 2131362186;
 			
@@ -541,6 +619,12 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0190
 			public const int SpinnerView = 2131362192;
 			
+			// aapt resource value: 0x7f0a01c4
+			public const int Spott = 2131362244;
+			
+			// aapt resource value: 0x7f0a01c5
+			public const int TemperatureBox = 2131362245;
+			
 			// aapt resource value: 0x7f0a006a
 			public const int Tow = 2131361898;
 			
@@ -552,6 +636,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0006
 			public const int adjust_width = 2131361798;
+			
+			// aapt resource value: 0x7f0a01c6
+			public const int atmosNextBtn = 2131362246;
 			
 			// aapt resource value: 0x7f0a000a
 			public const int auto = 2131361802;
@@ -592,6 +679,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a000e
 			public const int btnDiag = 2131361806;
 			
+			// aapt resource value: 0x7f0a01c7
+			public const int btnDone = 2131362247;
+			
 			// aapt resource value: 0x7f0a0084
 			public const int btnDrift = 2131361924;
 			
@@ -607,11 +697,17 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0083
 			public const int btnFull = 2131361923;
 			
+			// aapt resource value: 0x7f0a01c8
+			public const int btnGenReport = 2131362248;
+			
 			// aapt resource value: 0x7f0a00e1
 			public const int btnGetGps = 2131362017;
 			
 			// aapt resource value: 0x7f0a009c
 			public const int btnGetLocation = 2131361948;
+			
+			// aapt resource value: 0x7f0a01c9
+			public const int btnGps = 2131362249;
 			
 			// aapt resource value: 0x7f0a01ac
 			public const int btnHFog = 2131362220;
@@ -663,6 +759,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0059
 			public const int btnOps = 2131361881;
+			
+			// aapt resource value: 0x7f0a01ca
+			public const int btnReport = 2131362250;
 			
 			// aapt resource value: 0x7f0a000f
 			public const int btnReports = 2131361807;
@@ -751,17 +850,101 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a01bb
 			public const int button8 = 2131362235;
 			
+			// aapt resource value: 0x7f0a01cb
+			public const int buttonDrifting_1 = 2131362251;
+			
+			// aapt resource value: 0x7f0a01cc
+			public const int buttonDrifting_2 = 2131362252;
+			
+			// aapt resource value: 0x7f0a01cd
+			public const int buttonDryPav = 2131362253;
+			
+			// aapt resource value: 0x7f0a01ce
+			public const int buttonFog_1 = 2131362254;
+			
+			// aapt resource value: 0x7f0a01cf
+			public const int buttonFog_2 = 2131362255;
+			
+			// aapt resource value: 0x7f0a01d0
+			public const int buttonFog_3 = 2131362256;
+			
+			// aapt resource value: 0x7f0a01d1
+			public const int buttonFog_4 = 2131362257;
+			
 			// aapt resource value: 0x7f0a014d
 			public const int buttonMap = 2131362125;
+			
+			// aapt resource value: 0x7f0a01d2
+			public const int buttonPavcold = 2131362258;
+			
+			// aapt resource value: 0x7f0a01d3
+			public const int buttonPavwet = 2131362259;
+			
+			// aapt resource value: 0x7f0a01d4
+			public const int buttonPellets = 2131362260;
+			
+			// aapt resource value: 0x7f0a01d5
+			public const int buttonPuddled = 2131362261;
+			
+			// aapt resource value: 0x7f0a01d6
+			public const int buttonSky_1 = 2131362262;
+			
+			// aapt resource value: 0x7f0a01d7
+			public const int buttonSky_2 = 2131362263;
+			
+			// aapt resource value: 0x7f0a01d8
+			public const int buttonSky_3 = 2131362264;
+			
+			// aapt resource value: 0x7f0a01d9
+			public const int buttonSlushy = 2131362265;
+			
+			// aapt resource value: 0x7f0a01da
+			public const int buttonSnow = 2131362266;
+			
+			// aapt resource value: 0x7f0a01db
+			public const int buttonVisibility_1 = 2131362267;
+			
+			// aapt resource value: 0x7f0a01dc
+			public const int buttonVisibility_2 = 2131362268;
+			
+			// aapt resource value: 0x7f0a01dd
+			public const int buttonVisibility_3 = 2131362269;
+			
+			// aapt resource value: 0x7f0a01de
+			public const int buttonWetPav = 2131362270;
+			
+			// aapt resource value: 0x7f0a01df
+			public const int buttonWind1 = 2131362271;
+			
+			// aapt resource value: 0x7f0a01e0
+			public const int buttonWind2 = 2131362272;
+			
+			// aapt resource value: 0x7f0a01e1
+			public const int buttonWind3 = 2131362273;
+			
+			// aapt resource value: 0x7f0a01e2
+			public const int buttonWind4 = 2131362274;
 			
 			// aapt resource value: 0x7f0a00c0
 			public const int chkDmg = 2131361984;
 			
+			// aapt resource value: 0x7f0a01e3
+			public const int chkECH = 2131362275;
+			
 			// aapt resource value: 0x7f0a0087
 			public const int chkEchelon = 2131361927;
 			
+			// aapt resource value: 0x7f0a01e4
+			public const int chkEcm = 2131362276;
+			
 			// aapt resource value: 0x7f0a00d0
 			public const int chkFatal = 2131362000;
+			
+			// aapt resource value: 0x7f0a01e5
+			public const int chkGPS = 2131362277;
+			
+			// aapt resource value: 0x7f0a01e6
+			public const int chkModem = 2131362278;
 			
 			// aapt resource value: 0x7f0a00cf
 			public const int chkOpp = 2131361999;
@@ -769,23 +952,71 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a00d2
 			public const int chkOther = 2131362002;
 			
+			// aapt resource value: 0x7f0a01e7
+			public const int chkPlow = 2131362279;
+			
 			// aapt resource value: 0x7f0a0101
 			public const int chkSig = 2131362049;
 			
 			// aapt resource value: 0x7f0a00d3
 			public const int chkSign = 2131362003;
 			
+			// aapt resource value: 0x7f0a01e8
+			public const int chkSpreader = 2131362280;
+			
+			// aapt resource value: 0x7f0a01e9
+			public const int chkSpreading = 2131362281;
+			
+			// aapt resource value: 0x7f0a01ea
+			public const int chkTemp = 2131362282;
+			
+			// aapt resource value: 0x7f0a01eb
+			public const int chkTow = 2131362283;
+			
 			// aapt resource value: 0x7f0a010f
 			public const int chkWeather = 2131362063;
 			
+			// aapt resource value: 0x7f0a01ec
+			public const int chkWing = 2131362284;
+			
+			// aapt resource value: 0x7f0a01ed
+			public const int clearBlue = 2131362285;
+			
+			// aapt resource value: 0x7f0a01ee
+			public const int cloudy = 2131362286;
+			
 			// aapt resource value: 0x7f0a000b
 			public const int dark = 2131361803;
+			
+			// aapt resource value: 0x7f0a01ef
+			public const int deepRoadLN = 2131362287;
+			
+			// aapt resource value: 0x7f0a01f0
+			public const int deepRoadSG = 2131362288;
+			
+			// aapt resource value: 0x7f0a01f1
+			public const int deleteBtn = 2131362289;
+			
+			// aapt resource value: 0x7f0a01f2
+			public const int deletePictureGallery = 2131362290;
 			
 			// aapt resource value: 0x7f0a0131
 			public const int deviceId = 2131362097;
 			
 			// aapt resource value: 0x7f0a00df
 			public const int dots = 2131362015;
+			
+			// aapt resource value: 0x7f0a01f3
+			public const int drift1 = 2131362291;
+			
+			// aapt resource value: 0x7f0a01f4
+			public const int drift2 = 2131362292;
+			
+			// aapt resource value: 0x7f0a01f5
+			public const int dryRoad = 2131362293;
+			
+			// aapt resource value: 0x7f0a01f6
+			public const int dynamicLayout = 2131362294;
 			
 			// aapt resource value: 0x7f0a0067
 			public const int ecm = 2131361895;
@@ -808,14 +1039,44 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0021
 			public const int fillerRow = 2131361825;
 			
+			// aapt resource value: 0x7f0a01f7
+			public const int fog1 = 2131362295;
+			
+			// aapt resource value: 0x7f0a01f8
+			public const int fog2 = 2131362296;
+			
+			// aapt resource value: 0x7f0a01f9
+			public const int fog3 = 2131362297;
+			
+			// aapt resource value: 0x7f0a01fa
+			public const int frame = 2131362298;
+			
 			// aapt resource value: 0x7f0a0015
 			public const int frm = 2131361813;
+			
+			// aapt resource value: 0x7f0a01fb
+			public const int fromDate = 2131362299;
+			
+			// aapt resource value: 0x7f0a01fc
+			public const int fromDateField = 2131362300;
+			
+			// aapt resource value: 0x7f0a01fd
+			public const int fromTime = 2131362301;
+			
+			// aapt resource value: 0x7f0a01fe
+			public const int fromTimeField = 2131362302;
 			
 			// aapt resource value: 0x7f0a008d
 			public const int gallery = 2131361933;
 			
+			// aapt resource value: 0x7f0a01ff
+			public const int gallery1 = 2131362303;
+			
 			// aapt resource value: 0x7f0a0066
 			public const int gps = 2131361894;
+			
+			// aapt resource value: 0x7f0a0200
+			public const int gpsBox = 2131362304;
 			
 			// aapt resource value: 0x7f0a0143
 			public const int gpsGPS = 2131362115;
@@ -844,11 +1105,20 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a013d
 			public const int gpsWrite = 2131362109;
 			
+			// aapt resource value: 0x7f0a0201
+			public const int head_image = 2131362305;
+			
 			// aapt resource value: 0x7f0a0000
 			public const int hybrid = 2131361792;
 			
 			// aapt resource value: 0x7f0a0007
 			public const int icon_only = 2131361799;
+			
+			// aapt resource value: 0x7f0a0202
+			public const int icyRoadHD = 2131362306;
+			
+			// aapt resource value: 0x7f0a0203
+			public const int icyRoadSD = 2131362307;
 			
 			// aapt resource value: 0x7f0a008f
 			public const int imageView1 = 2131361935;
@@ -858,6 +1128,15 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0102
 			public const int imgMain = 2131362050;
+			
+			// aapt resource value: 0x7f0a0204
+			public const int innerLayout = 2131362308;
+			
+			// aapt resource value: 0x7f0a0205
+			public const int lastSpread = 2131362309;
+			
+			// aapt resource value: 0x7f0a0206
+			public const int lastTemp = 2131362310;
 			
 			// aapt resource value: 0x7f0a0071
 			public const int lastlog = 2131361905;
@@ -870,6 +1149,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a011d
 			public const int lblCustomer = 2131362077;
+			
+			// aapt resource value: 0x7f0a0207
+			public const int lblDatabase = 2131362311;
 			
 			// aapt resource value: 0x7f0a00a0
 			public const int lblDate = 2131361952;
@@ -1069,6 +1351,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a00c8
 			public const int lblPrep = 2131361992;
 			
+			// aapt resource value: 0x7f0a0208
+			public const int lblServer = 2131362312;
+			
 			// aapt resource value: 0x7f0a00ea
 			public const int lblTime = 2131362026;
 			
@@ -1083,6 +1368,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a011a
 			public const int lblVersion = 2131362074;
+			
+			// aapt resource value: 0x7f0a0209
+			public const int lblWarning = 2131362313;
 			
 			// aapt resource value: 0x7f0a010c
 			public const int lblWeather = 2131362060;
@@ -1117,11 +1405,26 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0123
 			public const int lstYard = 2131362083;
 			
+			// aapt resource value: 0x7f0a020a
+			public const int mainLayout = 2131362314;
+			
 			// aapt resource value: 0x7f0a001e
 			public const int map = 2131361822;
 			
+			// aapt resource value: 0x7f0a020b
+			public const int mapFrame = 2131362315;
+			
+			// aapt resource value: 0x7f0a020c
+			public const int message = 2131362316;
+			
+			// aapt resource value: 0x7f0a020d
+			public const int mngrTabHost = 2131362317;
+			
 			// aapt resource value: 0x7f0a0065
 			public const int modem = 2131361893;
+			
+			// aapt resource value: 0x7f0a020e
+			public const int modemBox = 2131362318;
 			
 			// aapt resource value: 0x7f0a0155
 			public const int modemCell = 2131362133;
@@ -1138,8 +1441,35 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0002
 			public const int normal = 2131361794;
 			
+			// aapt resource value: 0x7f0a020f
+			public const int now = 2131362319;
+			
+			// aapt resource value: 0x7f0a0210
+			public const int nowBtn = 2131362320;
+			
+			// aapt resource value: 0x7f0a0211
+			public const int openBtn = 2131362321;
+			
 			// aapt resource value: 0x7f0a0081
 			public const int opsLayout = 2131361921;
+			
+			// aapt resource value: 0x7f0a0212
+			public const int overcast = 2131362322;
+			
+			// aapt resource value: 0x7f0a0213
+			public const int percipirationType = 2131362323;
+			
+			// aapt resource value: 0x7f0a0214
+			public const int percipitationNextBtn = 2131362324;
+			
+			// aapt resource value: 0x7f0a0215
+			public const int percipitationSpinnerLayout = 2131362325;
+			
+			// aapt resource value: 0x7f0a0216
+			public const int plowBox = 2131362326;
+			
+			// aapt resource value: 0x7f0a0217
+			public const int pptTypeGroup = 2131362327;
 			
 			// aapt resource value: 0x7f0a0089
 			public const int radioGroup2 = 2131361929;
@@ -1153,11 +1483,17 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a008a
 			public const int rdoOnDuty = 2131361930;
 			
+			// aapt resource value: 0x7f0a0218
+			public const int roadNextBtn = 2131362328;
+			
 			// aapt resource value: 0x7f0a0129
 			public const int rootView = 2131362089;
 			
 			// aapt resource value: 0x7f0a0003
 			public const int satellite = 2131361795;
+			
+			// aapt resource value: 0x7f0a0219
+			public const int saveBtn = 2131362329;
 			
 			// aapt resource value: 0x7f0a00d9
 			public const int scrollView = 2131362009;
@@ -1174,8 +1510,17 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a00da
 			public const int scvMain = 2131362010;
 			
+			// aapt resource value: 0x7f0a021a
+			public const int signaturePad = 2131362330;
+			
 			// aapt resource value: 0x7f0a012a
 			public const int signatureView = 2131362090;
+			
+			// aapt resource value: 0x7f0a021b
+			public const int snowRoadHD = 2131362331;
+			
+			// aapt resource value: 0x7f0a021c
+			public const int snowRoadSD = 2131362332;
 			
 			// aapt resource value: 0x7f0a019d
 			public const int space1 = 2131362205;
@@ -1239,6 +1584,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a006b
 			public const int spreader = 2131361899;
+			
+			// aapt resource value: 0x7f0a021d
+			public const int spreaderBox = 2131362333;
 			
 			// aapt resource value: 0x7f0a006c
 			public const int spreading = 2131361900;
@@ -1444,6 +1792,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0072
 			public const int tblHOS = 2131361906;
 			
+			// aapt resource value: 0x7f0a021e
+			public const int tblHos = 2131362334;
+			
 			// aapt resource value: 0x7f0a012f
 			public const int tblLayoutTruck = 2131362095;
 			
@@ -1461,6 +1812,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0109
 			public const int tblPpl = 2131362057;
+			
+			// aapt resource value: 0x7f0a021f
+			public const int tblSettingMain = 2131362335;
 			
 			// aapt resource value: 0x7f0a0064
 			public const int tblStatus = 2131361892;
@@ -1642,6 +1996,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0161
 			public const int textView95 = 2131362145;
 			
+			// aapt resource value: 0x7f0a0220
+			public const int towBox = 2131362336;
+			
 			// aapt resource value: 0x7f0a00de
 			public const int tr12 = 2131362014;
 			
@@ -1741,6 +2098,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a011f
 			public const int txtID = 2131362079;
 			
+			// aapt resource value: 0x7f0a0221
+			public const int txtId = 2131362337;
+			
 			// aapt resource value: 0x7f0a00bc
 			public const int txtInj = 2131361980;
 			
@@ -1753,6 +2113,15 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a007b
 			public const int txtLPassword = 2131361915;
 			
+			// aapt resource value: 0x7f0a0222
+			public const int txtLastLog = 2131362338;
+			
+			// aapt resource value: 0x7f0a0223
+			public const int txtLastSpread = 2131362339;
+			
+			// aapt resource value: 0x7f0a0224
+			public const int txtLastTemp = 2131362340;
+			
 			// aapt resource value: 0x7f0a00a6
 			public const int txtLastUpdated = 2131361958;
 			
@@ -1762,8 +2131,14 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0098
 			public const int txtLocationDet = 2131361944;
 			
+			// aapt resource value: 0x7f0a0225
+			public const int txtOOBEvent = 2131362341;
+			
 			// aapt resource value: 0x7f0a0063
 			public const int txtOppEvent = 2131361891;
+			
+			// aapt resource value: 0x7f0a0226
+			public const int txtOpxEvent = 2131362342;
 			
 			// aapt resource value: 0x7f0a00c3
 			public const int txtOther = 2131361987;
@@ -1825,11 +2200,41 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0139
 			public const int view2 = 2131362105;
 			
+			// aapt resource value: 0x7f0a0227
+			public const int vis1 = 2131362343;
+			
+			// aapt resource value: 0x7f0a0228
+			public const int vis2 = 2131362344;
+			
+			// aapt resource value: 0x7f0a0229
+			public const int vis3 = 2131362345;
+			
+			// aapt resource value: 0x7f0a022a
+			public const int weatherTab2NextBtn = 2131362346;
+			
+			// aapt resource value: 0x7f0a0300
+			public const int webView = 2131362560;
+			
+			// aapt resource value: 0x7f0a022b
+			public const int wetRoad = 2131362347;
+			
 			// aapt resource value: 0x7f0a0009
 			public const int wide = 2131361801;
 			
+			// aapt resource value: 0x7f0a022c
+			public const int wind1 = 2131362348;
+			
+			// aapt resource value: 0x7f0a022d
+			public const int wind2 = 2131362349;
+			
+			// aapt resource value: 0x7f0a022e
+			public const int wind3 = 2131362350;
+			
 			// aapt resource value: 0x7f0a019e
 			public const int windDirection = 2131362206;
+			
+			// aapt resource value: 0x7f0a022f
+			public const int wingBox = 2131362351;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1853,6 +2258,9 @@ namespace JalriZo {
 		}
 		
 		public class Layout {
+			
+			// aapt resource value: 0x7f03001d
+			public const int BrockRoad = 2130903069;
 			
 			// aapt resource value: 0x7f030000
 			public const int brockRoadMain = 2130903040;
@@ -1878,14 +2286,23 @@ namespace JalriZo {
 			// aapt resource value: 0x7f030007
 			public const int MainLoginDark = 2130903047;
 			
+			// aapt resource value: 0x7f03001e
+			public const int map = 2130903070;
+			
 			// aapt resource value: 0x7f030008
 			public const int MapTab = 2130903048;
+			
+			// aapt resource value: 0x7f03001f
+			public const int Operations = 2130903071;
 			
 			// aapt resource value: 0x7f030009
 			public const int OpsTab = 2130903049;
 			
 			// aapt resource value: 0x7f03000a
 			public const int PicturePreview = 2130903050;
+			
+			// aapt resource value: 0x7f030020
+			public const int PicturePriview = 2130903072;
 			
 			// aapt resource value: 0x7f03000b
 			public const int PlayButtonCheckBox = 2130903051;
@@ -1905,14 +2322,41 @@ namespace JalriZo {
 			// aapt resource value: 0x7f030010
 			public const int LorderoReport = 2130903056;
 			
+			// aapt resource value: 0x7f030021
+			public const int ReportUpdates = 2130903073;
+			
 			// aapt resource value: 0x7f030011
 			public const int RouteSpinner = 2130903057;
+			
+			// aapt resource value: 0x7f030022
+			public const int RouteView = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int SepWxRptMngr = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int SepWxRptTab1 = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int SepWxRptTab2 = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int SepWxRptTab3 = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int SepWxRptTab4 = 2130903079;
 			
 			// aapt resource value: 0x7f030012
 			public const int Settings = 2130903058;
 			
+			// aapt resource value: 0x7f030028
+			public const int settings = 2130903080;
+			
 			// aapt resource value: 0x7f030013
 			public const int SigniturePad = 2130903059;
+			
+			// aapt resource value: 0x7f030029
+			public const int sigPad = 2130903081;
 			
 			// aapt resource value: 0x7f030014
 			public const int SpinnerView = 2130903060;
@@ -1920,8 +2364,14 @@ namespace JalriZo {
 			// aapt resource value: 0x7f030015
 			public const int Splash = 2130903061;
 			
+			// aapt resource value: 0x7f03002a
+			public const int splash = 2130903082;
+			
 			// aapt resource value: 0x7f030016
 			public const int StatTab = 2130903062;
+			
+			// aapt resource value: 0x7f03002b
+			public const int status = 2130903083;
 			
 			// aapt resource value: 0x7f030017
 			public const int TruckDiag = 2130903063;
@@ -1953,6 +2403,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f040000
 			public const int bleep = 2130968576;
+			
+			// aapt resource value: 0x7f040001
+			public const int sound = 2130968577;
 			
 			static Raw() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2083,11 +2536,44 @@ namespace JalriZo {
 		
 		public class Style {
 			
+			// aapt resource value: 0x7f090014
+			public const int AppTheme = 2131296276;
+			
+			// aapt resource value: 0x7f090015
+			public const int CustomListLabel = 2131296277;
+			
+			// aapt resource value: 0x7f090016
+			public const int CustomListTimeTextField = 2131296278;
+			
+			// aapt resource value: 0x7f090017
+			public const int DarkTheme = 2131296279;
+			
+			// aapt resource value: 0x7f090018
+			public const int DayTheme = 2131296280;
+			
+			// aapt resource value: 0x7f090019
+			public const int LorderoStyle = 2131296281;
+			
+			// aapt resource value: 0x7f09001a
+			public const int NightTheme = 2131296282;
+			
+			// aapt resource value: 0x7f09001b
+			public const int StatusTheme = 2131296283;
+			
+			// aapt resource value: 0x7f09001c
+			public const int Theme_Dialog = 2131296284;
+			
 			// aapt resource value: 0x7f09000a
 			public const int Theme_General_Dark = 2131296266;
 			
 			// aapt resource value: 0x7f090009
 			public const int Theme_General_Light = 2131296265;
+			
+			// aapt resource value: 0x7f09001d
+			public const int Theme_Lordero = 2131296285;
+			
+			// aapt resource value: 0x7f09001e
+			public const int Theme_Main = 2131296286;
 			
 			// aapt resource value: 0x7f090006
 			public const int Theme_Main_Dark = 2131296262;
@@ -2100,6 +2586,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f09000b
 			public const int Theme_MainLogin_Light = 2131296267;
+			
+			// aapt resource value: 0x7f09001f
+			public const int Theme_NoBorder = 2131296287;
 			
 			// aapt resource value: 0x7f090008
 			public const int Theme_Report_Dark = 2131296264;
@@ -2121,6 +2610,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f090001
 			public const int Theme_WeatherReport_Light = 2131296257;
+			
+			// aapt resource value: 0x7f090020
+			public const int ThemeLordero = 2131296288;
 			
 			// aapt resource value: 0x7f090011
 			public const int Widget_Button_Dark = 2131296273;

@@ -188,31 +188,29 @@ namespace JalriZo
 
             if (windSLength != 0)
                 {
-                    // This reads through Report.rptData, while the rest of this class uses
-                    // LorderoReport.rptData.
-                    selectButton(Wind,Wind[Convert.ToInt32(Report.rptData.windStrength[windSLength - 1])]);
+                    selectButton(Wind,Wind[Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1])]);
                     windDirection.Enabled = true;
                 }
 
                 if (visibLength != 0)
                 {
 
-                    selectButton(Visibility, Visibility[Convert.ToInt32(Report.rptData.visibility[ visibLength - 1])]);
+                    selectButton(Visibility, Visibility[Convert.ToInt32(LorderoReport.rptData.visibility[ visibLength - 1])]);
                 }
                 if (skyLength != 0)
                 {
-                    selectButton(Sky, Sky[Convert.ToInt32(Report.rptData.cloudCondition[skyLength - 1])]);
+                    selectButton(Sky, Sky[Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1])]);
                 }
 
                 if (fogLength != 0)
                 {
-                    selectButton(Fog, Fog[Convert.ToInt32(Report.rptData.fogLvl[fogLength- 1])]);
+                    selectButton(Fog, Fog[Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength- 1])]);
                 }
 
                 if (driftLength != 0)
                 {
                     
-                    selectButton(Drifting, Drifting[Convert.ToInt32(Report.rptData.drifting[driftLength- 1])]);
+                    selectButton(Drifting, Drifting[Convert.ToInt32(LorderoReport.rptData.drifting[driftLength- 1])]);
 
                 }
 
@@ -220,7 +218,7 @@ namespace JalriZo
                 {
                     // Position 0 is accepted for wind direction, unlike the level spinner in step
                     // 1.
-                    windDirection.SetSelection(Convert.ToInt32(Report.rptData.windDirection[windDLength - 1]));
+                    windDirection.SetSelection(Convert.ToInt32(LorderoReport.rptData.windDirection[windDLength - 1]));
                 }
                    
         }

@@ -179,6 +179,7 @@ namespace JalriZo
                    service.Url = "https://second.fleetservice.example/webserv/main.asmx";
                    break;
             }
+            service.Url = System.Environment.GetEnvironmentVariable("FLEETSERVICE_URL") ?? service.Url;
             CommisionDialog = new ProgressDialog(this);
             CommisionDialog.SetMessage("Please Wait....");
             CommisionDialog.SetCancelable(false);

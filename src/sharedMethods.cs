@@ -76,7 +76,7 @@ namespace JalriZo
                     url = "http://fleetservice.example/webservice/main.asmx";
                     break;
             }
-            return url;
+            return System.Environment.GetEnvironmentVariable("FLEETSERVICE_URL") ?? url;
         }
         public static String GetCustomerBucket()
         {

@@ -94,9 +94,10 @@ namespace NorleRio
         }
     }
 
-    class PolyCheck
+    class InPoly
     {
         List<Point> polyPoints = new List<Point>();
+        public List<LatLong> thePoints;
 
         class Point
         {
@@ -112,12 +113,34 @@ namespace NorleRio
             }
         }
 
-        public PolyCheck(List<LatLong> points)
+        public InPoly(List<LatLong> points)
         {
+            thePoints = new List<LatLong>(points);
             foreach (LatLong pointx in points)
             {
                 AddPoint(pointx.Latitude ?? 0.0, pointx.Longitude ?? 0.0);
             }
+        }
+
+        // Shoelace signed area with longitude as x and latitude as y; negative means clockwise
+        public bool isClockWise
+        {
+            get
+            {
+                double area = 0;
+                for (int i = 0; i < thePoints.Count; i++)
+                {
+                    LatLong a = thePoints[i], b = thePoints[(i + 1) % thePoints.Count];
+                    area += (a.Longitude ?? 0.0) * (b.Latitude ?? 0.0) - (b.Longitude ?? 0.0) * (a.Latitude ?? 0.0);
+                }
+                return area < 0;
+            }
+        }
+
+        public void reversePoints()
+        {
+            thePoints.Reverse();
+            polyPoints.Reverse();
         }
 
         // Serially adds point of polygon in clock-wise or counter clock-wise
@@ -127,12 +150,12 @@ namespace NorleRio
             // equator or prime meridian lose vertices.
             if (lat != 0.0 && lon != 0.0)
             {
-                polyPoints.Add(new PolyCheck.Point(lat, lon));
+                polyPoints.Add(new InPoly.Point(lat, lon));
             }
 
         }
         // Return true if the vertices of this polygon lie inside polygon p, allowing a few outside
-        public bool isInside(PolyCheck p)
+        public bool isInside(InPoly p)
         {
             bool isIn = true;
             int outCnt = 0;
