@@ -63,7 +63,7 @@ namespace JalriZo
 
 		//routes and events
 		public static bool dispatch;
-		public static DriverEvents devntOut = new DriverEvents ();
+		public static DriverEventInfo devntOut = new DriverEventInfo ();
 		public static List<Route> routes;
 		public static List<Route> routeList;
 		public static int routeSelected;

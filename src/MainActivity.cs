@@ -108,7 +108,7 @@ namespace JalriZo
         static public bool firstHosLogin = false;
         public static bool FStart = true;
         public static byte Glbl = 0;
-        public static IsolatedStorageFile IsolFs = IsolatedStorageFile.GetUserStoreForApplication();
+        public static IsolatedStorageFile IsolFs = IsolatedStorageFile.GetUserStoreForAssembly();
 
 
         Button btnStatus, btnMap, btnOps, btnEvent;
@@ -757,6 +757,8 @@ namespace JalriZo
                     // routes is indexed by the route id returned from the server, not by list
                     // position.
                     Connections.CurrentRoute = Connections.routes[returnStatus.routeId];
+                    Connections.routeSelected = returnStatus.routeId;
+                    Connections.nextWaypoint = Connections.CurrentRoute.WayPoints[0].Order;
                     Connections.driver = returnStatus.driver;
                     Connections.operations = returnStatus.operations;
                     OpsTab.StartRouteTracking();
@@ -1075,7 +1077,7 @@ namespace JalriZo
             // The camera is released on pause, so cameraFree is cleared first to stop TakeAPicture
             // from using it.
             cameraFree = false;
-            camera.Release();
+            camera?.Release();
 
             eventTimer.Stop();
             _locMgr.RemoveUpdates(this);

@@ -29,6 +29,7 @@ namespace JalriZo
 			SetContentView (Resource.Layout.RouteView);
             Connections.activityLst.Add(this);
 
+			MapView = FindViewById<WebView> (Resource.Id.webView);
 			MapView.Settings.JavaScriptEnabled = true;
 			MapView.LoadUrl ("file:///android_asset/MapView.html");
 			

@@ -111,7 +111,7 @@ namespace JalriZo
         void getFile()
         {
             LinearLayout ll = FindViewById<LinearLayout>(Resource.Id.dynamicLayout);
-            DirectoryInfo d = new DirectoryInfo(Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + Connections.phone + "/" + Connections.driver);
+            DirectoryInfo d = Directory.CreateDirectory(Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + Connections.phone + "/" + Connections.driver);
             FileInfo[] Files = d.GetFiles(); 
 
             // The dialog does not stop the method. The loop below just runs over an empty array.

@@ -760,6 +760,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0059
 			public const int btnOps = 2131361881;
 			
+			// aapt resource value: 0x7f0a0288
+			public const int btnPictures = 2131362440;
+			
 			// aapt resource value: 0x7f0a01ca
 			public const int btnReport = 2131362250;
 			
@@ -769,6 +772,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a001d
 			public const int btnSave = 2131361821;
 			
+			// aapt resource value: 0x7f0a026a
+			public const int btnSettings = 2131362410;
+			
 			// aapt resource value: 0x7f0a0137
 			public const int btnSearch = 2131362103;
 			
@@ -777,6 +783,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0093
 			public const int btnSendReport = 2131361939;
+			
+			// aapt resource value: 0x7f0a0289
+			public const int btnSignature = 2131362441;
 			
 			// aapt resource value: 0x7f0a0085
 			public const int btnSpott = 2131361925;
@@ -859,6 +868,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a01cd
 			public const int buttonDryPav = 2131362253;
 			
+			// aapt resource value: 0x7f0a02c0
+			public const int buttonDryPav2 = 2131362496;
+			
 			// aapt resource value: 0x7f0a01ce
 			public const int buttonFog_1 = 2131362254;
 			
@@ -877,14 +889,26 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a01d2
 			public const int buttonPavcold = 2131362258;
 			
+			// aapt resource value: 0x7f0a02c1
+			public const int buttonPavcold2 = 2131362497;
+			
 			// aapt resource value: 0x7f0a01d3
 			public const int buttonPavwet = 2131362259;
+			
+			// aapt resource value: 0x7f0a02c2
+			public const int buttonPavwet2 = 2131362498;
 			
 			// aapt resource value: 0x7f0a01d4
 			public const int buttonPellets = 2131362260;
 			
+			// aapt resource value: 0x7f0a02c3
+			public const int buttonPellets2 = 2131362499;
+			
 			// aapt resource value: 0x7f0a01d5
 			public const int buttonPuddled = 2131362261;
+			
+			// aapt resource value: 0x7f0a02c4
+			public const int buttonPuddled2 = 2131362500;
 			
 			// aapt resource value: 0x7f0a01d6
 			public const int buttonSky_1 = 2131362262;
@@ -898,8 +922,14 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a01d9
 			public const int buttonSlushy = 2131362265;
 			
+			// aapt resource value: 0x7f0a02c5
+			public const int buttonSlushy2 = 2131362501;
+			
 			// aapt resource value: 0x7f0a01da
 			public const int buttonSnow = 2131362266;
+			
+			// aapt resource value: 0x7f0a02c6
+			public const int buttonSnow2 = 2131362502;
 			
 			// aapt resource value: 0x7f0a01db
 			public const int buttonVisibility_1 = 2131362267;
@@ -912,6 +942,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a01de
 			public const int buttonWetPav = 2131362270;
+			
+			// aapt resource value: 0x7f0a02c7
+			public const int buttonWetPav2 = 2131362503;
 			
 			// aapt resource value: 0x7f0a01df
 			public const int buttonWind1 = 2131362271;
@@ -1485,6 +1518,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0218
 			public const int roadNextBtn = 2131362328;
+			
+			// aapt resource value: 0x7f0a02c8
+			public const int roadSendBtn = 2131362504;
 			
 			// aapt resource value: 0x7f0a0129
 			public const int rootView = 2131362089;
@@ -2092,6 +2128,9 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a0096
 			public const int txtHWY = 2131361942;
 			
+			// aapt resource value: 0x7f0a02f0
+			public const int txtHeight = 2131362544;
+			
 			// aapt resource value: 0x7f0a001c
 			public const int txtHours = 2131361820;
 			
@@ -2190,6 +2229,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0128
 			public const int txtWarning = 2131362088;
+			
+			// aapt resource value: 0x7f0a02f1
+			public const int txtWidth = 2131362545;
 			
 			// aapt resource value: 0x7f0a0135
 			public const int vehicleId = 2131362101;

@@ -78,6 +78,16 @@ namespace JalriZo
 		{
 			Save (record, HosPath + string.Format ("{0}_{1:yyyyMMddHHmmssfff}.xml", name, time));
 		}
+
+		public static evntRecord deserializeEventRecord (string path)
+		{
+			return Load<evntRecord> (path);
+		}
+
+		public static HosEvent deserializeHosRecord (string path)
+		{
+			return Load<HosEvent> (path);
+		}
 		#endregion
 
 		public static XmlDocument SerializeToXmlDocument (object obj)

@@ -17,5 +17,6 @@ namespace JalriZo
 		public int fogLvl;
 		public int drifting;
 		public int roadCondition;
+		public int roadCondition2;
 	}
 }

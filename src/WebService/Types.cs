@@ -249,11 +249,11 @@ namespace JalriZo.WebService {
         private bool dispatchField;
         private string messageField;
         
-        public int OutOfBounds { get { return this.outOfBoundsField; } set { this.outOfBoundsField = value; } }
-        public int OutOfOpp { get { return this.outOfOppField; } set { this.outOfOppField = value; } }
-        public int SpeedEvents { get { return this.speedEventsField; } set { this.speedEventsField = value; } }
-        public int Plan { get { return this.planField; } set { this.planField = value; } }
-        public string RouteName { get { return this.routeNameField; } set { this.routeNameField = value; } }
+        public int outOfBounds { get { return this.outOfBoundsField; } set { this.outOfBoundsField = value; } }
+        public int outOfOpp { get { return this.outOfOppField; } set { this.outOfOppField = value; } }
+        public int speedEvents { get { return this.speedEventsField; } set { this.speedEventsField = value; } }
+        public int plan { get { return this.planField; } set { this.planField = value; } }
+        public string routeName { get { return this.routeNameField; } set { this.routeNameField = value; } }
         public bool Dispatch { get { return this.dispatchField; } set { this.dispatchField = value; } }
         public string Message { get { return this.messageField; } set { this.messageField = value; } }
     }
@@ -333,6 +333,10 @@ namespace JalriZo.WebService {
         private System.DateTime[] updateTimeField;
         private string[] upDescField;
         private byte[] signitureField;
+        private string highwayField;
+        private string directionField;
+        private string locTypeField;
+        private string descriptionField;
         
         public string reportTime { get { return this.reportTimeField; } set { this.reportTimeField = value; } }
         public bool Sent { get { return this.sentField; } set { this.sentField = value; } }
@@ -350,5 +354,9 @@ namespace JalriZo.WebService {
         public System.DateTime[] updateTime { get { return this.updateTimeField; } set { this.updateTimeField = value; } }
         public string[] upDesc { get { return this.upDescField; } set { this.upDescField = value; } }
         public byte[] Signiture { get { return this.signitureField; } set { this.signitureField = value; } }
+        public string highway { get { return this.highwayField; } set { this.highwayField = value; } }
+        public string direction { get { return this.directionField; } set { this.directionField = value; } }
+        public string locType { get { return this.locTypeField; } set { this.locTypeField = value; } }
+        public string description { get { return this.descriptionField; } set { this.descriptionField = value; } }
     }
 }

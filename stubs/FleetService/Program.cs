@@ -93,7 +93,7 @@ public class FleetService
 	public DriverEventInfo GetDriverEvents(Request req, string unitNum) => Use(f =>
 	{
 		var t = Truck(f, req, unitNum);
-		var e = new DriverEventInfo { OutOfBounds = t.OutOfBounds, OutOfOpp = t.OutOfOpp, SpeedEvents = t.SpeedEvents, Plan = t.Plan, RouteName = t.RouteName, Dispatch = t.Dispatch != null };
+		var e = new DriverEventInfo { outOfBounds = t.OutOfBounds, outOfOpp = t.OutOfOpp, speedEvents = t.SpeedEvents, plan = t.Plan, routeName = t.RouteName, Dispatch = t.Dispatch != null };
 		if (t.Messages.Count > 0) { e.Message = t.Messages[0]; t.Messages.RemoveAt(0); }
 		return e;
 	}, true);

@@ -120,11 +120,11 @@ public class DeviceInfo
 [XmlType(Namespace = "http://www.lordero.ca/")]
 public class DriverEventInfo
 {
-	public int OutOfBounds;
-	public int OutOfOpp;
-	public int SpeedEvents;
-	public int Plan;
-	public string RouteName;
+	public int outOfBounds;
+	public int outOfOpp;
+	public int speedEvents;
+	public int plan;
+	public string routeName;
 	public bool Dispatch;
 	public string Message;
 }

@@ -12,12 +12,12 @@ namespace JalriZo.Tests
 	// and points FLEETSERVICE_URL / OBJSTORE_URL at them for the Device processes.
 	public class Servers : IDisposable
 	{
-		public readonly string Root, DataDir, DataFile, FleetUrl, ObjStoreUrl;
+		public readonly string Root, DataDir, DataFile, FleetUrl, ObjStoreUrl, StoreDir;
 		readonly Process fleet, store;
 
 		public Servers()
 		{
-			Root = Path.GetDirectoryName(typeof(Servers).Assembly.Location);
+			Root = Path.GetDirectoryName(new Uri(typeof(Servers).Assembly.CodeBase).LocalPath);
 			while (!File.Exists(Path.Combine(Root, "JalriZo.slnx"))) Root = Path.GetDirectoryName(Root);
 			DataDir = TempDir();
 			DataFile = Path.Combine(DataDir, "fleet.xml");
@@ -28,7 +28,7 @@ namespace JalriZo.Tests
 			if (Directory.Exists(Path.Combine(Root, "stubs/ObjectStore/node_modules")))
 			{
 				port = FreePort();
-				store = Start("node", $"\"{Root}/stubs/ObjectStore/start.js\" \"{TempDir()}\" {port}", "listening on");
+				store = Start("node", $"\"{Root}/stubs/ObjectStore/start.js\" \"{StoreDir = TempDir()}\" {port}", "listening on");
 				ObjStoreUrl = $"http://127.0.0.1:{port}";
 				Environment.SetEnvironmentVariable("OBJSTORE_URL", ObjStoreUrl);
 			}
@@ -67,6 +67,8 @@ namespace JalriZo.Tests
 		{
 			foreach (var p in new[] { fleet, store })
 				if (p != null && !p.HasExited) { p.Kill(); p.WaitForExit(5000); }
+			foreach (var d in new[] { DataDir, StoreDir })
+				try { if (d != null) Directory.Delete(d, true); } catch (IOException) { }
 		}
 	}
 

@@ -5,12 +5,19 @@ using Xunit;
 
 public class StartTests
 {
-	static string Storage () => Path.Combine (Path.GetTempPath (), "lordero-test-" + Guid.NewGuid ().ToString ("N"));
+	// A storage folder of a commissioned device (the stand-in's IMEI), so the login screen stays in front.
+	static string Commissioned ()
+	{
+		var storage = Path.Combine (Path.GetTempPath (), "lordero-test-" + Guid.NewGuid ().ToString ("N"));
+		Directory.CreateDirectory (Path.Combine (storage, "LORDEROServices/Keys"));
+		File.WriteAllText (Path.Combine (storage, "LORDEROServices/Keys/k.txt"), JalriZo.CryptoEngine.Encrypt ("356938035643809;7;DEMO;U1;5;cam;0;1", true));
+		return storage;
+	}
 
 	[Fact]
 	public void Start_ShowsSplash_WritesConfigAndOnline_ThenLogin ()
 	{
-		var storage = Storage ();
+		var storage = Commissioned ();
 		using (var device = new Device (storage)) {
 			Assert.StartsWith ("[screen] Lordero Go (Splash)", device.Screen);
 			device.Run ("wait 4000");
@@ -23,7 +30,7 @@ public class StartTests
 	[Fact]
 	public void Start_WithoutSignal_WaitsOnConnectingUntilSignal ()
 	{
-		using (var device = new Device (Storage (), "signal 0")) {
+		using (var device = new Device (Commissioned (), "signal 0")) {
 			device.Run ("wait 3500");
 			Assert.Contains ("(Splash)", device.Screen);
 			Assert.Contains ("[dialog] \"Connecting to Service Provider....\"", device.Screen);

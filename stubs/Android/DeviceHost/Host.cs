@@ -99,7 +99,6 @@ namespace DeviceHost
 						Context.TelephonyService => "Android.Telephony.TelephonyManager",
 						Context.LocationService => "Android.Locations.LocationManager",
 						Context.WifiService => "Android.Net.Wifi.WifiManager",
-						Context.SensorService => "Android.Hardware.SensorManager",
 						Context.PowerService => "Android.OS.PowerManager",
 						Context.InputMethodService => "Android.Views.InputMethods.InputMethodManager",
 						_ => null

@@ -45,6 +45,8 @@ namespace DeviceHost
 				sb.Append (v.Visibility == ViewStates.Gone ? " gone" : " invisible");
 				return;
 			}
+			if (v.HostBackground != null)
+				sb.Append (" background ").Append (v.HostBackground);
 			if (v is ViewGroup g)
 				foreach (var c in g.Children.ToArray ())
 					Line (sb, c, depth + 1);

@@ -67,7 +67,7 @@ namespace Android.App
 				var container = id == 0 ? null : activity.FindViewById<ViewGroup> (id);
 				if (id != 0 && container == null)
 					throw new Java.Lang.IllegalArgumentException ($"No view found for id 0x{id:x} ({Res.Name (id, "Id")}) for fragment {f.GetType ().Name}");
-				var v = f.OnCreateView (new LayoutInflater (activity), container, null);
+				var v = f.OnCreateView (new LayoutInflater (), container, null);
 				if (v != null)
 					container?.AddView (v);
 			}

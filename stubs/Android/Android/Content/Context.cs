@@ -7,7 +7,7 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string TelephonyService = "phone", PowerService = "power", WifiService = "wifi",
-			InputMethodService = "input_method", LocationService = "location", SensorService = "sensor";
+			InputMethodService = "input_method", LocationService = "location";
 
 		public virtual Context ApplicationContext => Host.AppContext;
 		public virtual Res.Resources Resources => Res.Resources.System;

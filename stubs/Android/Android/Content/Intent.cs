@@ -19,13 +19,14 @@ namespace Android.Content
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
 		public Type Component { get; set; }
-		public Bundle Extras { get; } = new Bundle ();
+		internal readonly Bundle Extras = new Bundle ();
 
-		public Intent PutExtra (string name, string value) => Put (name, value);
-		public Intent PutExtra (string name, IParcelable value) => Put (name, value);
-		Intent Put (string name, object value) { Extras.Map [name] = value; return this; }
+		public Intent PutExtra (string name, IParcelable value)
+		{
+			Extras.Map [name] = value;
+			return this;
+		}
 		internal object GetExtra (string name) => Extras.Map.TryGetValue (name, out var v) ? v : null;
-		public string GetStringExtra (string name) => GetExtra (name) as string;
 	}
 
 	public class IntentFilter : Java.Lang.Object

@@ -1,7 +1,7 @@
 // Android.Database and Android.Database.Sqlite are imported by the app and not used: one empty type each so the imports compile.
 namespace Android.Database
 {
-	public class SQLException : Java.Lang.Exception { }
+	public class SQLException { }
 }
 namespace Android.Database.Sqlite
 {

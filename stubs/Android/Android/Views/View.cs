@@ -30,7 +30,8 @@ namespace Android.Views
 		public T FindViewById<T> (int id) where T : View => (T)FindViewById (id);
 		public View FindViewById (int id) => Host.Find (this, v => v.Id == id);
 
-		public void SetBackgroundResource (int resid) => Res.Check (resid, "drawable");
+		public void SetBackgroundResource (int resid) => HostBackground = Res.Name (Res.Check (resid, "drawable"), "Drawable");
+		internal string HostBackground;
 		public void SetBackgroundColor (Android.Graphics.Color color) { }
 		public void SetMinimumHeight (int h) { }
 		public void SetMinimumWidth (int w) { }
@@ -72,13 +73,13 @@ namespace Android.Views
 		/// <summary>Called on each shown view in the host's layout pass.</summary>
 		public virtual void HostLayout () { }
 
-		public bool IsAttachedToWindow { get; private set; }
+		internal bool attached;
 		protected virtual void OnAttachedToWindow () { }
 		internal void HostAttach ()
 		{
-			if (IsAttachedToWindow)
+			if (attached)
 				return;
-			IsAttachedToWindow = true;
+			attached = true;
 			OnAttachedToWindow ();
 			if (this is ViewGroup g)
 				foreach (var c in g.Children.ToArray ())
@@ -118,7 +119,7 @@ namespace Android.Views
 				throw new Java.Lang.IllegalStateException ("The specified child already has a parent. You must call removeView() on the child's parent first.");
 			child.Parent = this;
 			Children.Insert (index < 0 ? Children.Count : index, child);
-			if (IsAttachedToWindow)
+			if (attached)
 				child.HostAttach ();
 		}
 		public void RemoveView (View view) { if (Children.Remove (view)) view.Parent = null; }

@@ -27,9 +27,8 @@ namespace Android.Views
 			get => attributes;
 			set { attributes = new WindowManagerLayoutParams (); attributes.CopyFrom (value); }
 		}
-		public SoftInput SoftInputMode { get; private set; }
 		public View DecorView { get; internal set; }
-		public void SetSoftInputMode (SoftInput mode) => SoftInputMode = mode;
+		public void SetSoftInputMode (SoftInput mode) { }
 	}
 
 	public interface IWindowManager
@@ -76,15 +75,7 @@ namespace Android.Views
 
 	public class LayoutInflater : Java.Lang.Object
 	{
-		readonly Context context;
-		internal LayoutInflater (Context context) { this.context = context; }
-		public View Inflate (int resource, ViewGroup root, bool attachToRoot)
-		{
-			var v = DeviceHost.Inflater.Inflate (resource, context);
-			if (attachToRoot && root != null)
-				root.AddView (v);
-			return v;
-		}
+		internal LayoutInflater () { }
 	}
 }
 

@@ -74,7 +74,6 @@ namespace Android.Widget
 	{
 		static int nextId = 1;
 		public RadioGroup (Context context) : base (context) { Orientation = Orientation.Vertical; }
-		public int CheckedRadioButtonId { get; private set; } = -1;
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
 		public override void AddView (View child, int index)
@@ -95,7 +94,6 @@ namespace Android.Widget
 		/// <summary>One button of the group checked: the others are cleared and the group's listener hears of it.</summary>
 		internal void HostChecked (CompoundButton b)
 		{
-			CheckedRadioButtonId = b.Id;
 			foreach (var c in Children)
 				if (c != b && c is RadioButton r)
 					r.Checked = false;
@@ -123,7 +121,6 @@ namespace Android.Widget
 
 		public TabHost (Context context) : base (context) { }
 		public TabWidget TabWidget { get; private set; }
-		public int CurrentTab => current;
 		public event EventHandler<TabChangeEventArgs> TabChanged;
 
 		public void Setup ()

@@ -24,12 +24,13 @@ namespace Android.Widget
 		public virtual string Text { get; set; } = "";
 		public float TextSize { get; set; } = 14;
 		public GravityFlags Gravity { get; set; }
-		public void SetTextColor (Color color) { }
+		Color? textColor;
+		public void SetTextColor (Color color) => textColor = color;
 		public void SetTextSize (Android.Util.ComplexUnitType unit, float size) => TextSize = size;
 		public void SetTypeface (Typeface tf, TypefaceStyle style) { }
 		public void SetTextAppearance (Context context, int resId) => Res.Check (resId, "style");
 		public void SetRawInputType (Android.Text.InputTypes type) { }
-		public override string HostDescribe () => $"\"{Text}\"";
+		public override string HostDescribe () => $"\"{Text}\"" + (textColor == null ? "" : $" color #{textColor.Value.ToArgb & 0xffffff:X6}");
 	}
 
 	public class EditText : TextView
@@ -63,14 +64,16 @@ namespace Android.Widget
 					g.HostChecked (this);
 			}
 		}
-		public void SetButtonDrawable (int resid) => Res.Check (resid, "drawable");
+		int button;
+		public void SetButtonDrawable (int resid) => button = Res.Check (resid, "drawable");
 		public virtual void Toggle () => Checked = !Checked;
 		public override bool PerformClick ()
 		{
 			Toggle ();
 			return base.PerformClick ();
 		}
-		public override string HostDescribe () => base.HostDescribe () + (Checked ? " checked" : "");
+		public override string HostDescribe () => base.HostDescribe () + (Checked ? " checked" : "") + (button == 0 ? "" : " button "
+			+ (Res.IsFramework (button) ? "android:" + System.Array.Find (typeof (global::Android.Resource.Drawable).GetFields (), f => (int)f.GetValue (null) == button).Name : Res.Name (button, "Drawable")));
 
 		public class CheckedChangeEventArgs : EventArgs
 		{

@@ -1,20 +1,15 @@
-// Stands in for java.lang.Object (Xamarin's Java.Lang.Object): base of every Android/Java peer type.
+// Stands in for java.lang.Object (Xamarin's Java.Lang.Object, base of every Android/Java peer type) and the java.lang exceptions the code throws or catches.
 using System;
 
 namespace Java.Lang
 {
 	public class Object : IDisposable
 	{
-		public IntPtr Handle => IntPtr.Zero;
 		public virtual void Dispose () { }
 	}
-}
 
-namespace Java.Lang
-{
 	public class Exception : System.Exception
 	{
-		public Exception () { }
 		public Exception (string message) : base (message) { }
 	}
 

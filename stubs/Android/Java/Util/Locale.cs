@@ -10,9 +10,8 @@ namespace Java.Util
 		Locale (CultureInfo c) { culture = c; }
 		public static Locale Default => new Locale (CultureInfo.CurrentCulture);
 		public static Locale[] GetAvailableLocales () => CultureInfo.GetCultures (CultureTypes.SpecificCultures).Select (c => new Locale (c)).ToArray ();
-		public string Language => culture.TwoLetterISOLanguageName;
 		public string Country => culture.Name.Contains ("-") ? culture.Name.Substring (culture.Name.LastIndexOf ('-') + 1) : "";
-		public string DisplayLanguage => CultureInfo.GetCultureInfo (Language).EnglishName;
+		public string DisplayLanguage => CultureInfo.GetCultureInfo (culture.TwoLetterISOLanguageName).EnglishName;
 		public override string ToString () => culture.Name.Replace ('-', '_');
 	}
 }
