@@ -39,7 +39,7 @@ namespace Android.Graphics
 			public int OutHeight { get; set; }
 		}
 
-		/// <summary>Reads the image's size; the bitmap is the image scaled down by InSampleSize rounded down to a power of 2 (null when the file does not decode, as on Android).</summary>
+		/// <summary>Reads the image's size; the bitmap is the image scaled down by InSampleSize rounded down to a power of 2 (null, with a log line, when the file does not decode, as on Android).</summary>
 		public static Bitmap DecodeFile (string pathName, Options opts)
 		{
 			int w, h;
@@ -48,8 +48,9 @@ namespace Android.Graphics
 					w = img.Width;
 					h = img.Height;
 				}
-			} catch (Exception) {
+			} catch (Exception ex) {
 				opts.OutWidth = opts.OutHeight = -1;
+				Android.Util.Log.Error ("BitmapFactory", "Unable to decode stream: " + ex.Message);
 				return null;
 			}
 			opts.OutWidth = w;
