@@ -772,9 +772,6 @@ namespace JalriZo {
 			// aapt resource value: 0x7f0a001d
 			public const int btnSave = 2131361821;
 			
-			// aapt resource value: 0x7f0a026a
-			public const int btnSettings = 2131362410;
-			
 			// aapt resource value: 0x7f0a0137
 			public const int btnSearch = 2131362103;
 			
@@ -783,6 +780,9 @@ namespace JalriZo {
 			
 			// aapt resource value: 0x7f0a0093
 			public const int btnSendReport = 2131361939;
+			
+			// aapt resource value: 0x7f0a026a
+			public const int btnSettings = 2131362410;
 			
 			// aapt resource value: 0x7f0a0289
 			public const int btnSignature = 2131362441;

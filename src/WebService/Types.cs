@@ -117,13 +117,11 @@ namespace JalriZo.WebService {
         
         private int idField;
         private int yardField;
-        private string nameField;
         private RoutePoint[] routePointsField;
         private WayPoint[] wayPointsField;
         
         public int Id { get { return this.idField; } set { this.idField = value; } }
         public int Yard { get { return this.yardField; } set { this.yardField = value; } }
-        public string Name { get { return this.nameField; } set { this.nameField = value; } }
         public RoutePoint[] RoutePoints { get { return this.routePointsField; } set { this.routePointsField = value; } }
         public WayPoint[] WayPoints { get { return this.wayPointsField; } set { this.wayPointsField = value; } }
     }

@@ -99,7 +99,7 @@ public class FleetService
 	}, true);
 
 	[OperationContract]
-	public Route[] GetRouteList(Request req) => Use(f => Cust(f, req).Routes.Select(r => new Route { Id = r.Id, Yard = r.Yard, Name = r.Name }).ToArray());
+	public Route[] GetRouteList(Request req) => Use(f => Cust(f, req).Routes.Select(r => new Route { Id = r.Id, Yard = r.Yard }).ToArray());
 
 	[OperationContract]
 	public Route GetRoute(Request req, string name, int id) => Use(f => Cust(f, req).Routes.First(r => r.Id == id));

@@ -78,7 +78,6 @@ public class WayPoint
 	public string Name;
 	public double Lat;
 	public double Lon;
-	public bool done;
 }
 
 [XmlType(Namespace = "http://www.lordero.ca/")]
@@ -156,27 +155,6 @@ public class HosEvent
 }
 
 [XmlType(Namespace = "http://www.lordero.ca/")]
-public class ReportData
-{
-	public string reportTime;
-	public bool Sent;
-	public int chkWeather;
-	public DateTime[] fromTime;
-	public int[] percipitationType;
-	public int[] percipitationLvl;
-	public int[] windStrength;
-	public int[] windDirection;
-	public int[] visibility;
-	public int[] cloudCondition;
-	public int[] fogLvl;
-	public int[] drifting;
-	public int[] roadCondition;
-	public DateTime[] updateTime;
-	public string[] upDesc;
-	public byte[] Signiture;
-}
-
-[XmlType(Namespace = "http://www.lordero.ca/")]
 public class TPatrol511
 {
 	public int HandCode;
@@ -209,6 +187,4 @@ public class TPatrol511
 public class Response
 {
 	public bool Success;
-	public int ErrCode;
-	public string ErrMessage;
 }

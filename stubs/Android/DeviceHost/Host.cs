@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Android.App;
@@ -123,33 +124,19 @@ namespace DeviceHost
 
 		internal static ActivityAttribute ActivityInfo (Type t) => t.GetCustomAttribute<ActivityAttribute> ();
 
-		internal static View Find (View root, Predicate<View> match)
+		/// <summary>The first view of the tree that matches, in tree order; with shown, among the views shown only.</summary>
+		internal static View Find (View root, Predicate<View> match, bool shown = false)
 		{
+			if (shown && root.Visibility != ViewStates.Visible)
+				return null;
 			if (match (root))
 				return root;
-			if (root is ViewGroup g)
-				foreach (var c in g.Children.ToArray ()) {
-					var v = Find (c, match);
-					if (v != null)
-						return v;
-				}
-			return null;
+			return (root as ViewGroup)?.Children.ToArray ().Select (c => Find (c, match, shown)).FirstOrDefault (v => v != null);
 		}
 
 		sealed class UiContext : SynchronizationContext
 		{
 			public override void Post (SendOrPostCallback d, object state) => Host.Post (() => d (state));
-			public override void Send (SendOrPostCallback d, object state)
-			{
-				if (OnUiThread) {
-					d (state);
-					return;
-				}
-				using (var done = new ManualResetEventSlim ()) {
-					Host.Post (() => { try { d (state); } finally { done.Set (); } });
-					done.Wait ();
-				}
-			}
 			public override SynchronizationContext CreateCopy () => this;
 		}
 	}

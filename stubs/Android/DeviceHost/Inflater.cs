@@ -31,17 +31,12 @@ namespace DeviceHost
 			if (ctor == null || !typeof (View).IsAssignableFrom (type))
 				throw new InflateException ($"Binary XML file: Error inflating class {tag}");
 			var v = (View)ctor.Invoke (new object [] { context });
-			v.LayoutParameters = new ViewGroup.LayoutParams (Size ((string)e.Attribute (A + "layout_width")), Size ((string)e.Attribute (A + "layout_height")));
 			foreach (var at in e.Attributes ())
 				Apply (v, at.Name == A + at.Name.LocalName ? at.Name.LocalName : "", at.Value);
 			foreach (var c in e.Elements ())
 				((ViewGroup)v).AddView (Create (c, context));
 			return v;
 		}
-
-		static int Size (string s) => s == null || s == "wrap_content" ? ViewGroup.LayoutParams.WrapContent
-			: s == "match_parent" || s == "fill_parent" ? ViewGroup.LayoutParams.MatchParent
-			: int.TryParse (new string (s.TakeWhile (char.IsDigit).ToArray ()), out var n) ? n : ViewGroup.LayoutParams.WrapContent;
 
 		static void Apply (View v, string attr, string value)
 		{
@@ -58,17 +53,11 @@ namespace DeviceHost
 			case "text" when v is TextView t:
 				t.Text = value.StartsWith ("@string/") ? Res.Element ("string", value.Substring (8)).Value : value;
 				break;
-			case "checked" when v is CompoundButton b:
-				b.Checked = value == "true";
-				break;
 			case "visibility":
 				v.Visibility = value == "gone" ? ViewStates.Gone : value == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
 				break;
 			case "enabled":
 				v.Enabled = value != "false";
-				break;
-			case "orientation" when v is LinearLayout l:
-				l.Orientation = value == "vertical" ? Orientation.Vertical : Orientation.Horizontal;
 				break;
 			case "entries" when v is AdapterView a:
 				a.Adapter = new ArrayAdapter (v.Context, Android.Resource.Layout.SimpleSpinnerItem, Res.Element ("array", value.Substring (7)).Elements ().Select (i => i.Value).ToArray ());

@@ -27,14 +27,11 @@ namespace DeviceHost
 				Implicit (intent, forResult, requestCode);
 				return;
 			}
-			var info = Host.ActivityInfo (intent.Component);
-			if (info == null)
-				throw new ActivityNotFoundException ($"Unable to find explicit activity class {{{intent.Component.FullName}}}; have you declared this activity in your AndroidManifest.xml?");
-			if (info.Icon != null)
-				Res.Check (Res.Id ("Drawable", info.Icon.Substring (info.Icon.IndexOf ('/') + 1)), "drawable");
+			var a = Create (intent);
+			var icon = Host.ActivityInfo (intent.Component).Icon;
+			if (icon != null)
+				Res.Check (Res.Id ("Drawable", icon.Substring (icon.IndexOf ('/') + 1)), "drawable");
 			var prev = Top;
-			var a = (Activity)Activator.CreateInstance (intent.Component);
-			a.Intent = intent;
 			if (prev != null && prev.Resumed)
 				Host.Run (prev.HostPause);
 			lock (Stack)
@@ -46,6 +43,10 @@ namespace DeviceHost
 				prev.Finish ();
 		}
 
+		/// <summary>An explicit intent's activity, as the manifest declares it.</summary>
+		internal static Activity Create (Intent intent) => Host.ActivityInfo (intent.Component) != null ? (Activity)Activator.CreateInstance (intent.Component)
+			: throw new ActivityNotFoundException ($"Unable to find explicit activity class {{{intent.Component.FullName}}}; have you declared this activity in your AndroidManifest.xml?");
+
 		/// <summary>Intents for the device's own apps: the dialer and the camera.</summary>
 		void Implicit (Intent intent, Activity caller, int requestCode)
 		{
@@ -54,14 +55,9 @@ namespace DeviceHost
 			} else if (intent.Action == MediaStore.ActionImageCapture) {
 				if (caller.Resumed)
 					Host.Run (caller.HostPause);
-				var file = (intent.GetExtra (MediaStore.ExtraOutput) as Android.Net.Uri)?.Path;
-				var result = Result.Canceled;
-				if (file != null) {
-					File.WriteAllBytes (file, Host.PlaceholderJpeg (1280, 800));
-					result = Result.Ok;
-				}
-				Host.Print ("[camera] " + (file ?? "no output file"));
-				Host.Run (() => caller.HostResult (requestCode, result, null));
+				var screen = Android.Content.Res.Resources.System.DisplayMetrics;
+				File.WriteAllBytes (((Android.Net.Uri)intent.Extras [MediaStore.ExtraOutput]).Path, Host.PlaceholderJpeg (screen.WidthPixels, screen.HeightPixels));
+				Host.Run (() => caller.HostResult (requestCode, Result.Ok, null));
 				if (caller == Top)
 					Host.Run (caller.HostResume);
 			} else
@@ -119,7 +115,7 @@ namespace DeviceHost
 				}
 				s.OnStartCommand (intent, 0, ++startId);
 			});
-			return new ComponentName (Host.AppContext, t);
+			return new ComponentName ();
 		}
 
 		public bool Stop (Intent intent)
@@ -137,18 +133,8 @@ namespace DeviceHost
 
 	public sealed class ReceiverManager
 	{
-		readonly List<(BroadcastReceiver r, IntentFilter f, Context c)> registered = new List<(BroadcastReceiver, IntentFilter, Context)> ();
-
-		internal void Register (BroadcastReceiver r, IntentFilter f, Context c) { lock (registered) registered.Add ((r, f, c)); }
-		internal void Unregister (BroadcastReceiver r) { lock (registered) registered.RemoveAll (x => x.r == r); }
-
-		/// <summary>sendBroadcast: each registered receiver and each manifest receiver whose filter names the action.</summary>
+		/// <summary>A broadcast to each manifest receiver whose filter names the action.</summary>
 		public void Send (Intent intent) => Host.Post (() => {
-			(BroadcastReceiver r, IntentFilter f, Context c)[] regs;
-			lock (registered)
-				regs = registered.Where (x => x.f.Actions.Contains (intent.Action)).ToArray ();
-			foreach (var x in regs)
-				Host.Run (() => x.r.OnReceive (x.c, intent));
 			foreach (var t in Host.App.GetTypes ())
 				if (t.GetCustomAttribute<BroadcastReceiverAttribute> () != null
 					&& t.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Actions.Contains (intent.Action)))

@@ -14,17 +14,21 @@ namespace DeviceHost
 		static List<XElement> values;
 
 		/// <summary>The app's Resource class: the one with nested Layout and Id classes.</summary>
-		static Type Resource => resource ?? (resource = Host.App.GetTypes ().First (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null && t.GetNestedType ("Id") != null));
+		internal static Type Resource => resource ?? (resource = Host.App.GetTypes ().First (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null && t.GetNestedType ("Id") != null));
 
-		static IEnumerable<FieldInfo> Fields (string kind) => Resource.GetNestedType (kind)?.GetFields (BindingFlags.Public | BindingFlags.Static) ?? new FieldInfo [0];
+		static IEnumerable<FieldInfo> Fields (Type owner, string kind) => owner.GetNestedType (kind)?.GetFields (BindingFlags.Public | BindingFlags.Static) ?? new FieldInfo [0];
 
-		/// <summary>The constant's name in Resource.&lt;kind&gt; (kind as "Layout", "Id"...), or null.</summary>
-		public static string Name (int id, string kind) => Fields (kind).FirstOrDefault (f => f.FieldType == typeof (int) && (int)f.GetValue (null) == id)?.Name;
+		/// <summary>The constant's name in Resource.&lt;kind&gt; (kind as "Layout", "Id"...), "android:" and its name for a framework id, or null.</summary>
+		public static string Name (int id, string kind)
+		{
+			var name = Fields (IsFramework (id) ? typeof (Android.Resource) : Resource, kind).FirstOrDefault (f => f.FieldType == typeof (int) && (int)f.GetValue (null) == id)?.Name;
+			return name != null && IsFramework (id) ? "android:" + name : name;
+		}
 
 		/// <summary>Resource.&lt;kind&gt;.&lt;name&gt;; a name the app does not define fails as aapt would.</summary>
 		public static int Id (string kind, string name)
 		{
-			var f = Fields (kind).FirstOrDefault (x => x.Name == name.Replace ('.', '_'));
+			var f = Fields (Resource, kind).FirstOrDefault (x => x.Name == name.Replace ('.', '_'));
 			if (f == null)
 				throw new InvalidOperationException ($"No resource found that matches the given name ({kind.ToLowerInvariant ()} '{name}'): Resource.{kind}.{name} is missing");
 			return (int)f.GetValue (null);

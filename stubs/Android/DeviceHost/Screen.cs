@@ -32,7 +32,7 @@ namespace DeviceHost
 				sb.Append ("Activity ").Append (r.Context.GetType ().Name);
 			else {
 				sb.Append (v.GetType ().Name);
-				var id = v.Id == 0 ? null : Res.IsFramework (v.Id) ? "android:" + typeof (Android.Resource.Id).GetFields ().FirstOrDefault (f => (int)f.GetValue (null) == v.Id)?.Name : Res.Name (v.Id, "Id");
+				var id = v.Id == 0 ? null : Res.Name (v.Id, "Id");
 				if (id != null)
 					sb.Append (' ').Append (id);
 				var d = v.HostDescribe ();
@@ -52,13 +52,11 @@ namespace DeviceHost
 					Line (sb, c, depth + 1);
 		}
 
-		/// <summary>Dialogs shown over this activity (or its embedded ones); those of destroyed activities are gone, as leaked windows are.</summary>
+		/// <summary>Dialogs shown over this activity (or its embedded ones).</summary>
 		internal static List<Dialog> Dialogs (Activity top)
 		{
-			lock (Dialog.Showing) {
-				Dialog.Showing.RemoveAll (d => d.Owner is Activity a && a.Destroyed);
+			lock (Dialog.Showing)
 				return Dialog.Showing.Where (d => top != null && (d.Owner == top || d.Owner is Activity a && a.Parent == top)).ToList ();
-			}
 		}
 	}
 }

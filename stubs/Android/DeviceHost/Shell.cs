@@ -55,7 +55,6 @@ namespace DeviceHost
 				if (!booted) {
 					booted = true;
 					var main = app.GetTypes ().FirstOrDefault (t => Host.ActivityInfo (t)?.MainLauncher == true);
-					Host.Print ("[boot] " + main?.FullName);
 					if (main != null)
 						Host.Activities.Start (new Intent (Host.AppContext, main), null, null, -1);
 					Host.Pump (-1);
@@ -208,20 +207,11 @@ namespace DeviceHost
 			Predicate<View> match = id != 0 ? x => x.Id == id
 				: typed.Length == 2 && int.TryParse (typed [1], out var nth) ? x => x.GetType ().Name == typed [0] && ++n == nth
 				: (Predicate<View>)(x => x is TextView t && t.Text == name);
-			var v = Shown (root, match);
+			var v = Host.Find (root, match, true);
 			n = 0;
 			if (v == null)
 				Host.Print (Host.Find (root, match) == null ? "[shell] no view " + name : $"[shell] view {name} is not shown");
 			return v;
-		}
-
-		static View Shown (View v, Predicate<View> match)
-		{
-			if (v.Visibility != ViewStates.Visible)
-				return null;
-			if (match (v))
-				return v;
-			return (v as ViewGroup)?.Children.ToArray ().Select (c => Shown (c, match)).FirstOrDefault (x => x != null);
 		}
 	}
 }

@@ -72,7 +72,7 @@ namespace Android.Gms.Maps
 
 	public class GoogleMap : Java.Lang.Object
 	{
-		public const int MapTypeNone = 0, MapTypeNormal = 1, MapTypeSatellite = 2, MapTypeTerrain = 3, MapTypeHybrid = 4;
+		public const int MapTypeNormal = 1, MapTypeSatellite = 2;
 		readonly List<Marker> markers = new List<Marker> ();
 		readonly int mapType;
 		CameraUpdate camera;
@@ -99,7 +99,7 @@ namespace Android.Gms.Maps
 			Host.Print ("[map] camera " + update);
 		}
 
-		internal string Describe () => new[] { "none", "normal", "satellite", "terrain", "hybrid" } [mapType] + " camera " + (camera?.ToString () ?? "-")
+		internal string Describe () => (mapType == MapTypeSatellite ? "satellite" : "normal") + " camera " + (camera?.ToString () ?? "-")
 			+ " markers [" + string.Join ("; ", markers) + "]";
 	}
 

@@ -8,13 +8,13 @@ using DeviceHost;
 
 namespace Android.App
 {
-	public enum Result { Canceled = 0, Ok = -1 }
+	public enum Result { Ok = -1 }
 
-	public class Activity : ContextWrapper
+	public class Activity : Context
 	{
 		internal readonly FrameLayoutRoot Content;
 		internal readonly Dictionary<int, Dialog> ManagedDialogs = new Dictionary<int, Dialog> ();
-		internal bool Resumed, Destroyed;
+		internal bool Resumed;
 		internal Activity CurrentChild;
 		internal Menu OptionsMenu;
 		FragmentManager fragments;
@@ -26,7 +26,6 @@ namespace Android.App
 			Title = a?.Label ?? GetType ().Name;
 		}
 
-		public Intent Intent { get; set; }
 		public string Title { get; set; }
 		public Activity Parent { get; internal set; }
 		public bool IsFinishing { get; internal set; }
@@ -59,7 +58,6 @@ namespace Android.App
 			Content.RemoveAllViews ();
 			Content.AddView (Inflater.Inflate (layoutResID, this));
 		}
-		public void SetContentView (View view) { Content.RemoveAllViews (); Content.AddView (view); }
 		public T FindViewById<T> (int id) where T : View => Content.FindViewById<T> (id);
 		public View FindViewById (int id) => Content.FindViewById (id);
 		public virtual void SetTheme (int resid) => Res.Check (resid, "style");
@@ -98,7 +96,7 @@ namespace Android.App
 		internal void HostCreate () { OnCreate (null); fragments?.ExecutePending (); }
 		internal void HostResume () { Resumed = true; OnResume (); OnPostResume (); Content.HostAttach (); }
 		internal void HostPause () { Resumed = false; OnPause (); }
-		internal void HostDestroy () { Destroyed = true; OnDestroy (); }
+		internal void HostDestroy () => OnDestroy ();
 		internal void HostResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 	}
 

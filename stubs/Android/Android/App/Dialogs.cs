@@ -7,11 +7,7 @@ using DeviceHost;
 
 namespace Android.App
 {
-	public class DialogClickEventArgs : EventArgs
-	{
-		internal DialogClickEventArgs (int which) { Which = which; }
-		public int Which { get; }
-	}
+	public class DialogClickEventArgs : EventArgs { }
 
 	public class Dialog : Java.Lang.Object
 	{
@@ -22,14 +18,10 @@ namespace Android.App
 		internal bool Cancelable = true;
 
 		public Dialog (Context context) { Owner = context; }
-		public bool IsShowing { get { lock (Showing) return Showing.Contains (this); } }
-		public void SetTitle (string title) => TitleText = title;
 		public void SetCancelable (bool flag) => Cancelable = flag;
 
 		public void Show ()
 		{
-			if (Owner is Activity a && a.Destroyed)
-				throw new Java.Lang.RuntimeException ("Unable to add window -- token is not valid; is your activity running?");
 			lock (Showing)
 				if (!Showing.Contains (this))
 					Showing.Add (this);
@@ -47,7 +39,7 @@ namespace Android.App
 			if (b.text == null)
 				return false;
 			Dismiss ();
-			b.click?.Invoke (this, new DialogClickEventArgs (b.which));
+			b.click?.Invoke (this, new DialogClickEventArgs ());
 			return true;
 		}
 	}
@@ -55,6 +47,13 @@ namespace Android.App
 	public class AlertDialog : Dialog
 	{
 		protected AlertDialog (Context context) : base (context) { }
+
+		/// <summary>A picker's buttons: OK hands the picked value to the app.</summary>
+		internal void OkCancel (Action ok)
+		{
+			Buttons.Add (("OK", -1, (s, e) => ok ()));
+			Buttons.Add (("Cancel", -2, null));
+		}
 
 		public class Builder : Java.Lang.Object
 		{
@@ -91,14 +90,11 @@ namespace Android.App
 	public class DatePickerDialog : AlertDialog
 	{
 		internal DateTime Date;
-		readonly EventHandler<DateSetEventArgs> callBack;
 
 		public DatePickerDialog (Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base (context)
 		{
-			this.callBack = callBack;
 			Date = new DateTime (year, monthOfYear + 1, dayOfMonth);
-			Buttons.Add (("OK", -1, (s, e) => this.callBack?.Invoke (this, new DateSetEventArgs (Date.Year, Date.Month - 1, Date.Day))));
-			Buttons.Add (("Cancel", -2, null));
+			OkCancel (() => callBack?.Invoke (this, new DateSetEventArgs (Date.Year, Date.Month - 1, Date.Day)));
 		}
 		internal override string HostDescribe () => "date " + Date.ToString ("yyyy-MM-dd");
 
@@ -114,15 +110,12 @@ namespace Android.App
 	public class TimePickerDialog : AlertDialog
 	{
 		internal int Hour, Minute;
-		readonly EventHandler<TimeSetEventArgs> callBack;
 
 		public TimePickerDialog (Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base (context)
 		{
-			this.callBack = callBack;
 			Hour = hourOfDay;
 			Minute = minute;
-			Buttons.Add (("OK", -1, (s, e) => this.callBack?.Invoke (this, new TimeSetEventArgs (Hour, Minute))));
-			Buttons.Add (("Cancel", -2, null));
+			OkCancel (() => callBack?.Invoke (this, new TimeSetEventArgs (Hour, Minute)));
 		}
 		internal override string HostDescribe () => $"time {Hour:00}:{Minute:00}";
 

@@ -20,10 +20,7 @@ namespace Android.App
 		public Window StartActivity (string id, Intent intent)
 		{
 			if (!activities.TryGetValue (id, out var a)) {
-				if (Host.ActivityInfo (intent.Component) == null)
-					throw new ActivityNotFoundException ($"Unable to find explicit activity class {{{intent.Component.FullName}}}");
-				a = (Activity)Activator.CreateInstance (intent.Component);
-				a.Intent = intent;
+				a = ActivityManager.Create (intent);
 				a.Parent = parent;
 				activities [id] = a;
 				a.Window.DecorView = a.Content;

@@ -5,10 +5,10 @@ using Android.OS;
 
 namespace Android.App
 {
-	public enum StartCommandResult { NotSticky = 2, Sticky = 1 }
-	[Flags] public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+	public enum StartCommandResult { Sticky = 1 }
+	[Flags] public enum StartCommandFlags { }
 
-	public abstract class Service : ContextWrapper
+	public abstract class Service : Context
 	{
 		public virtual void OnCreate () { }
 		public virtual StartCommandResult OnStartCommand (Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
@@ -19,7 +19,7 @@ namespace Android.App
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class ServiceAttribute : Attribute { }
 
-	public class Application : ContextWrapper
+	public class Application : Context
 	{
 		public static Context Context => DeviceHost.Host.AppContext;
 	}

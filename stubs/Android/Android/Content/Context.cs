@@ -16,16 +16,7 @@ namespace Android.Content
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 		public virtual ComponentName StartService (Intent service) => Host.Services.Start (service);
 		public virtual bool StopService (Intent name) => Host.Services.Stop (name);
-		public virtual void SendBroadcast (Intent intent) => Host.Receivers.Send (intent);
-		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) { Host.Receivers.Register (receiver, filter, this); return null; }
-		public virtual void UnregisterReceiver (BroadcastReceiver receiver) => Host.Receivers.Unregister (receiver);
 	}
 
-	public class ContextWrapper : Context { }
-
-	public class ComponentName : Java.Lang.Object
-	{
-		public ComponentName (Context context, Type type) { ClassName = type.FullName; }
-		public string ClassName { get; }
-	}
+	public class ComponentName : Java.Lang.Object { }
 }

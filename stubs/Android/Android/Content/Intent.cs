@@ -1,4 +1,4 @@
-// Stands in for android.content.Intent, IntentFilter and BroadcastReceiver: what to start or broadcast, with extras.
+// Stands in for android.content.Intent and BroadcastReceiver: what to start or broadcast, with extras.
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -11,7 +11,6 @@ namespace Android.Content
 			ActionPowerConnected = "android.intent.action.ACTION_POWER_CONNECTED",
 			ActionPowerDisconnected = "android.intent.action.ACTION_POWER_DISCONNECTED";
 
-		public Intent () { }
 		public Intent (string action) { Action = action; }
 		public Intent (string action, Android.Net.Uri uri) { Action = action; Data = uri; }
 		public Intent (Context packageContext, Type type) { Component = type; }
@@ -19,22 +18,13 @@ namespace Android.Content
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
 		public Type Component { get; set; }
-		internal readonly Bundle Extras = new Bundle ();
+		internal readonly Dictionary<string, IParcelable> Extras = new Dictionary<string, IParcelable> ();
 
 		public Intent PutExtra (string name, IParcelable value)
 		{
-			Extras.Map [name] = value;
+			Extras [name] = value;
 			return this;
 		}
-		internal object GetExtra (string name) => Extras.Map.TryGetValue (name, out var v) ? v : null;
-	}
-
-	public class IntentFilter : Java.Lang.Object
-	{
-		internal readonly List<string> Actions = new List<string> ();
-		public IntentFilter () { }
-		public IntentFilter (string action) { Actions.Add (action); }
-		public void AddAction (string action) => Actions.Add (action);
 	}
 
 	public abstract class BroadcastReceiver : Java.Lang.Object
@@ -43,11 +33,7 @@ namespace Android.Content
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]
-	public sealed class BroadcastReceiverAttribute : Attribute
-	{
-		public bool Enabled { get; set; } = true;
-		public bool Exported { get; set; }
-	}
+	public sealed class BroadcastReceiverAttribute : Attribute { }
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class IntentFilterAttribute : Attribute

@@ -4,7 +4,7 @@ using Android.OS;
 
 namespace Android.Locations
 {
-	public enum Availability { OutOfService, TemporarilyUnavailable, Available }
+	public enum Availability { Available = 2 }
 
 	public interface ILocationListener
 	{

@@ -11,7 +11,5 @@ namespace Android.Media
 			Res.Check (resid, "raw");
 			return new MediaPlayer ();
 		}
-
-		public void Start () { }
 	}
 }

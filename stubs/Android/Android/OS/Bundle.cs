@@ -1,10 +1,5 @@
-// Stands in for android.os.Bundle: a key/value map of saved state and intent extras.
-using System.Collections.Generic;
-
+// Stands in for android.os.Bundle: the saved state that OnCreate is given (none on this device).
 namespace Android.OS
 {
-	public class Bundle : Java.Lang.Object
-	{
-		internal readonly Dictionary<string, object> Map = new Dictionary<string, object> ();
-	}
+	public class Bundle : Java.Lang.Object { }
 }

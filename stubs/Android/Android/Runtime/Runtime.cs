@@ -1,6 +1,5 @@
 // Stands in for Android.Runtime: the resource id manager and the binding attributes the app names.
 using System;
-using System.Linq;
 using System.Reflection;
 
 namespace Android.Runtime
@@ -14,8 +13,7 @@ namespace Android.Runtime
 			if (done || DeviceHost.Host.App == null)
 				return;
 			done = true;
-			DeviceHost.Host.App.GetTypes ().FirstOrDefault (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null)
-				?.GetMethod ("UpdateIdValues", BindingFlags.Public | BindingFlags.Static)?.Invoke (null, null);
+			DeviceHost.Res.Resource.GetMethod ("UpdateIdValues", BindingFlags.Public | BindingFlags.Static)?.Invoke (null, null);
 		}
 	}
 

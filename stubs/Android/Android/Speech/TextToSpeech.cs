@@ -7,7 +7,7 @@ namespace Android.Speech.Tts
 {
 	public enum OperationResult { Stopped = -2, Error = -1, Success = 0 }
 	public enum QueueMode { Flush = 0, Add = 1 }
-	public enum LanguageAvailableResult { NotSupported = -2, MissingData = -1, Available = 0, CountryAvailable = 1, CountryVarAvailable = 2 }
+	public enum LanguageAvailableResult { NotSupported = -2, Available = 0, CountryAvailable = 1, CountryVarAvailable = 2 }
 
 	public class TextToSpeech : Java.Lang.Object
 	{

@@ -8,8 +8,8 @@ namespace Android.Telephony
 {
 	[Flags]
 	public enum PhoneStateListenerFlags { None = 0, SignalStrength = 2, SignalStrengths = 256 }
-	public enum PhoneType { None, Gsm, Cdma, Sip }
-	public enum NetworkType { Unknown = 0, Gprs = 1, Edge = 2, Umts = 3, Hspa = 10, Lte = 13 }
+	public enum PhoneType { None, Gsm }
+	public enum NetworkType { Lte = 13 }
 
 	public class SignalStrength : Java.Lang.Object
 	{

@@ -3,15 +3,15 @@ using DeviceHost;
 
 namespace Android.Util
 {
-	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+	public enum ComplexUnitType { Sp = 2 }
 
 	public interface IAttributeSet { }
 
 	public class DisplayMetrics : Java.Lang.Object
 	{
-		public int WidthPixels { get; set; } = 1280;
-		public int HeightPixels { get; set; } = 800;
-		public float Density { get; set; } = 1;
+		public int WidthPixels => 1280;
+		public int HeightPixels => 800;
+		public float Density => 1;
 	}
 
 	public static class Log

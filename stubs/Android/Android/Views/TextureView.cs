@@ -30,7 +30,7 @@ namespace Android.Views
 				if (surface != null)
 					return;
 				surface = new Graphics.SurfaceTexture ();
-				SurfaceTextureListener?.OnSurfaceTextureAvailable (surface, 1280, 800);
+				SurfaceTextureListener?.OnSurfaceTextureAvailable (surface, Context.Resources.DisplayMetrics.WidthPixels, Context.Resources.DisplayMetrics.HeightPixels);
 			});
 		}
 	}

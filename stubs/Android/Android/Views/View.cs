@@ -50,7 +50,7 @@ namespace Android.Views
 		{
 			for (View v = this; v != null; v = v.Parent) {
 				if (v.Touch != null && v.Enabled) {
-					var e = new TouchEventArgs (true, null);
+					var e = new TouchEventArgs (true);
 					v.Touch (v, e);
 					if (e.Handled)
 						return;
@@ -97,9 +97,8 @@ namespace Android.Views
 
 		public class TouchEventArgs : EventArgs
 		{
-			public TouchEventArgs (bool handled, MotionEvent e) { Handled = handled; Event = e; }
+			public TouchEventArgs (bool handled) { Handled = handled; }
 			public bool Handled { get; set; }
-			public MotionEvent Event { get; }
 		}
 	}
 

@@ -49,7 +49,6 @@ namespace Android.Views
 	public interface IMenuItem
 	{
 		int ItemId { get; }
-		string Title { get; }
 	}
 
 	public interface IMenu
@@ -81,7 +80,7 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-	public enum HideSoftInputFlags { ImplicitOnly = 1, NotAlways = 2 }
+	public enum HideSoftInputFlags { NotAlways = 2 }
 
 	public class InputMethodManager : Java.Lang.Object
 	{

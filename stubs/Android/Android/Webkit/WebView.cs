@@ -5,7 +5,7 @@ using DeviceHost;
 
 namespace Android.Webkit
 {
-	public interface IValueCallback { void OnReceiveValue (Java.Lang.Object value); }
+	public interface IValueCallback { }
 
 	public class WebSettings : Java.Lang.Object
 	{

@@ -64,7 +64,7 @@ namespace Android.Widget
 				return;
 			reported = selected;
 			if (selected >= 0)
-				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, GetChildAt (selected), selected, selected));
+				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (selected));
 		}
 
 		internal virtual bool HostShowsItems => true;
@@ -72,11 +72,8 @@ namespace Android.Widget
 
 		public class ItemSelectedEventArgs : EventArgs
 		{
-			public ItemSelectedEventArgs (AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-			public AdapterView Parent { get; }
-			public View View { get; }
+			public ItemSelectedEventArgs (int position) { Position = position; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 	}
 

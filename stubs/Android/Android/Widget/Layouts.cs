@@ -25,7 +25,7 @@ namespace Android.Widget
 
 	public class TableLayout : LinearLayout
 	{
-		public TableLayout (Context context) : base (context) { Orientation = Orientation.Vertical; }
+		public TableLayout (Context context) : base (context) { }
 		public new class LayoutParams : LinearLayout.LayoutParams
 		{
 			public LayoutParams (int width, int height) : base (width, height) { }
@@ -73,7 +73,7 @@ namespace Android.Widget
 	public class RadioGroup : LinearLayout
 	{
 		static int nextId = 1;
-		public RadioGroup (Context context) : base (context) { Orientation = Orientation.Vertical; }
+		public RadioGroup (Context context) : base (context) { }
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
 		public override void AddView (View child, int index)
@@ -170,7 +170,7 @@ namespace Android.Widget
 			}
 			spec.View.Visibility = ViewStates.Visible;
 			spec.Indicator.Selected = true;
-			TabChanged?.Invoke (this, new TabChangeEventArgs (spec.Tag));
+			TabChanged?.Invoke (this, new TabChangeEventArgs ());
 		}
 
 		public void SetCurrentTabByTag (string tag) => SetCurrentTab (tabs.FindIndex (t => t.Tag == tag));
@@ -187,11 +187,7 @@ namespace Android.Widget
 			public TabSpec SetContent (Intent intent) { Intent = intent; return this; }
 		}
 
-		public class TabChangeEventArgs : EventArgs
-		{
-			public TabChangeEventArgs (string tabId) { TabId = tabId; }
-			public string TabId { get; }
-		}
+		public class TabChangeEventArgs : EventArgs { }
 
 		internal sealed class TabIndicator : LinearLayout
 		{

@@ -72,8 +72,7 @@ namespace Android.Widget
 			Toggle ();
 			return base.PerformClick ();
 		}
-		public override string HostDescribe () => base.HostDescribe () + (Checked ? " checked" : "") + (button == 0 ? "" : " button "
-			+ (Res.IsFramework (button) ? "android:" + System.Array.Find (typeof (global::Android.Resource.Drawable).GetFields (), f => (int)f.GetValue (null) == button).Name : Res.Name (button, "Drawable")));
+		public override string HostDescribe () => base.HostDescribe () + (Checked ? " checked" : "") + (button == 0 ? "" : " button " + Res.Name (button, "Drawable"));
 
 		public class CheckedChangeEventArgs : EventArgs
 		{
