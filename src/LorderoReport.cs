@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -153,7 +152,7 @@ namespace JalriZo
 			ObjStoreAndroid store = new ObjStoreAndroid ();
 			string bucket = SharedMethods.GetReportBucket ();
 			string key = string.Format ("{0}/{1}/Report{2}", Connections.phone, Connections.driver, rptData.reportTime);
-			bool sent = await store.SendPictureData (bucket, key + ".xml", Encoding.UTF8.GetBytes (SerializeTools.SerializeToXmlDocument (rptData).OuterXml));
+			bool sent = await store.SendPictureData (bucket, key + ".xml", File.ReadAllBytes (Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + key + ".xml"));
 			foreach (FileInfo f in Connections.Pictures)
 				sent = sent && await store.SendPictureData (bucket, key + "/" + f.Name, File.ReadAllBytes (f.FullName));
 			if (!sent) {

@@ -754,10 +754,8 @@ namespace JalriZo
                 returnStatus = service.UpdateDispatch(RequestObj(), returnStatus);
                 if (returnStatus != null && returnStatus.routeId > 0)
                 {
-                    // routes is indexed by the route id returned from the server, not by list
-                    // position.
-                    Connections.CurrentRoute = Connections.routes[returnStatus.routeId];
-                    Connections.routeSelected = returnStatus.routeId;
+                    Connections.routeSelected = Connections.routeList.FindIndex(r => r.Id == returnStatus.routeId);
+                    Connections.CurrentRoute = Connections.routes[Connections.routeSelected];
                     Connections.nextWaypoint = Connections.CurrentRoute.WayPoints[0].Order;
                     Connections.driver = returnStatus.driver;
                     Connections.operations = returnStatus.operations;

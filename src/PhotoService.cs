@@ -57,10 +57,9 @@ namespace JalriZo
 								byte[] picture = new byte[pictureSize];
 								Array.Copy(packet, p, picture, 0, pictureSize);
 								// Both keys share one UTC timestamp so the .jpg and its .xml pair
-								// up; two pictures sent within the same second would get the same
-								// keys.
-								string objKey = String.Format("public/{0}/{1}/{2}.jpg", Connections.customerCode, Connections.phone, curDateTime.ToString("yyyyMMddHHmmss"));
-								string xmlKey = String.Format("public/{0}/{1}/{2}.xml", Connections.customerCode, Connections.phone, curDateTime.ToString("yyyyMMddHHmmss"));
+								// up.
+								string objKey = String.Format("public/{0}/{1}/{2}.jpg", Connections.customerCode, Connections.phone, curDateTime.ToString("yyyyMMddHHmmssfff"));
+								string xmlKey = String.Format("public/{0}/{1}/{2}.xml", Connections.customerCode, Connections.phone, curDateTime.ToString("yyyyMMddHHmmssfff"));
 								try{
 									// Retries every 100 ms until the upload reports success or the
 									// database check fails; an exception ends the retry and the

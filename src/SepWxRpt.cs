@@ -259,6 +259,7 @@ namespace JalriZo
                 bd.SetPositiveButton("OK", (a, b) => { return; });
 
                 missingFieldDialog = bd.Show();
+                return;
             }
             else
             {

@@ -130,27 +130,34 @@ namespace JalriZo.Tests
 		}
 
 		[Fact]
-		public void Upload_SendsJpegToPhotosAndCaptureXmlToCustomerBucket_ThenDeletesRecord()
+		public void Upload_TwoQueuedTogether_EachSendsJpegToPhotosAndCaptureXmlToCustomerBucket_ThenDeletesRecord()
 		{
 			var storage = Session.Commissioned(servers);
+			var queue = Path.Combine(storage, "LORDEROServices/PhotoQueue");
 			var old = Uploaded("photopickup", "*.xml._S3rver_object");
 			using (var device = Session.LogIn(new Device(storage)))
 			{
 				device.Run("power on");
 				device.Run("gps 45.5 -75.25 10 90 4");
 				device.Run("hold frame");
-				for (int i = 0; i < 60 && Files(Path.Combine(storage, "LORDEROServices/PhotoQueue"), "*.rec").Length > 0; i++)
+				var rec = Files(queue, "*.rec").Single();
+				File.Copy(rec, Path.Combine(queue, (long.Parse(Path.GetFileNameWithoutExtension(rec)) + 1).ToString("D19") + ".rec"));
+				for (int i = 0; i < 60 && Files(queue, "*.rec").Length > 0; i++)
 					device.Run("wait 500");
 			}
-			var xml = Assert.Single(Uploaded("photopickup", "*.xml._S3rver_object").Except(old));
-			var key = xml.Substring(servers.StoreDir.Length + "/photopickup/".Length).Replace(".xml._S3rver_object", "");
-			Assert.Matches($"^public/DEMO/{Handcode(storage)}/\\d{{14}}$", key);
-			var jpg = File.ReadAllBytes(Path.Combine(servers.StoreDir, "photos", key + ".jpg._S3rver_object"));
-			Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpg.Take(2));
-			var text = File.ReadAllText(xml);
-			foreach (var part in new[] { "<lat>45.5</lat>", "<lon>-75.25</lon>", "<ber>90</ber>", "<speed>36</speed>", "<GpsAccuracy>4</GpsAccuracy>",
-				"<customer>DEMO</customer>", "<user>" + Session.Driver + "</user>", "<truck>T100</truck>", "<ObjKey>" + key + ".jpg</ObjKey>" })
-				Assert.Contains(part, text);
+			var xmls = Uploaded("photopickup", "*.xml._S3rver_object").Except(old).ToArray();
+			Assert.Equal(2, xmls.Length);
+			foreach (var xml in xmls)
+			{
+				var key = xml.Substring(servers.StoreDir.Length + "/photopickup/".Length).Replace(".xml._S3rver_object", "");
+				Assert.Matches($"^public/DEMO/{Handcode(storage)}/\\d{{17}}$", key);
+				var jpg = File.ReadAllBytes(Path.Combine(servers.StoreDir, "photos", key + ".jpg._S3rver_object"));
+				Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpg.Take(2));
+				var text = File.ReadAllText(xml);
+				foreach (var part in new[] { "<lat>45.5</lat>", "<lon>-75.25</lon>", "<ber>90</ber>", "<speed>36</speed>", "<GpsAccuracy>4</GpsAccuracy>",
+					"<customer>DEMO</customer>", "<user>" + Session.Driver + "</user>", "<truck>T100</truck>", "<ObjKey>" + key + ".jpg</ObjKey>" })
+					Assert.Contains(part, text);
+			}
 		}
 
 		[Fact]

@@ -190,6 +190,10 @@ namespace JalriZo.Tests
 				var keys = Directory.GetFiles (Path.Combine (servers.StoreDir, "reportbucket"), "*._S3rver_object", SearchOption.AllDirectories)
 					.Select (f => Path.GetFileName (Path.GetDirectoryName (f)) + "/" + Path.GetFileName (f)).ToArray ();
 				Assert.Contains (Session.Driver + "/Report" + r.reportTime + ".xml._S3rver_object", keys);
+				var uploaded = new System.Xml.XmlDocument ();
+				using (var xml = File.OpenRead (Directory.GetFiles (Path.Combine (servers.StoreDir, "reportbucket"), "Report" + r.reportTime + ".xml._S3rver_object", SearchOption.AllDirectories).Single ()))
+					uploaded.Load (xml);
+				Assert.Equal ("sent one", uploaded.GetElementsByTagName ("description") [0].InnerText);
 				Assert.Contains (keys, k => k.StartsWith ("Report" + r.reportTime + "/") && k.Contains (".jpg"));
 				d.Run ("menu Incident Report");
 				Assert.Contains ("txtDesc \"\"", d.Screen);

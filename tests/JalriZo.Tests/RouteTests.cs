@@ -67,14 +67,14 @@ namespace JalriZo.Tests
 		readonly Servers servers;
 		public RouteScreenTests (Servers servers) { this.servers = servers; }
 
-		// Logged in on truck T300 with a dispatch of route 1 (King Road, yard 1) waiting in the fleet data; drives at the yard until it is received.
+		// Logged in on truck T300 with a dispatch of route 2 (King Road, second in yard 1's list) waiting in the fleet data; drives at the yard until it is received.
 		Device Dispatched (out string output)
 		{
 			var storage = Session.Commissioned (servers);
 			var data = XDocument.Load (servers.DataFile);
 			XNamespace ns = "http://www.lordero.ca/";
 			data.Descendants (ns + "Truck").Single (t => (string)t.Element (ns + "UnitNum") == "T300")
-				.Add (new XElement (ns + "Dispatch", new XElement (ns + "routeId", 1), new XElement (ns + "driver", "Dan"), new XElement (ns + "operations", "Spott")));
+				.Add (new XElement (ns + "Dispatch", new XElement (ns + "routeId", 2), new XElement (ns + "driver", "Dan"), new XElement (ns + "operations", "Spott")));
 			data.Save (servers.DataFile);
 			var device = Session.LogIn (new Device (storage), Session.Driver, 2);
 			output = "";
@@ -119,7 +119,7 @@ namespace JalriZo.Tests
 					} catch (System.Xml.XmlException) { } // the service is writing it
 				}
 				Assert.NotNull (sent);
-				Assert.Equal ("1 Full 1", string.Join (" ", new[] { "routeId", "Ops", "ech" }.Select (n => sent.Elements ().Single (x => x.Name.LocalName == n).Value)));
+				Assert.Equal ("2 Full 1", string.Join (" ", new[] { "routeId", "Ops", "ech" }.Select (n => sent.Elements ().Single (x => x.Name.LocalName == n).Value)));
 				Assert.Contains ("[dialog] Logout? \"Would You Like to Logout?\" [No] [Yes]", device.Run ("back"));
 			}
 		}

@@ -34,7 +34,7 @@ namespace JalriZo.Tests
 		}
 
 		[Fact]
-		public void WeatherReport_NeedsGpsFix_ThenOpensFourTabsWithDateAndTime()
+		public void WeatherReport_NeedsGpsFix_ThenOpensFourTabsWithDateAndTime_NextNeedsBoth()
 		{
 			using (var d = Session.LoggedIn(servers))
 			{
@@ -45,6 +45,10 @@ namespace JalriZo.Tests
 				foreach (var tab in new[] { "Percip", "Atmos", "Road", "Road 2nd" })
 					Assert.Contains("android:Title \"" + tab + "\"", d.Screen);
 				Assert.Matches("fromDate \"[^\"]+\"\\s+EditText fromTime \"\\d\\d:\\d\\d\"", d.Screen);
+				d.Run("type fromTime");
+				Assert.Contains("[dialog] Missing Time", d.Run("tap percipitationNextBtn"));
+				d.Run("dialog OK");
+				Assert.Matches("TabIndicator selected\\s+TextView android:Title \"Percip\"", d.Screen);
 			}
 		}
 
