@@ -195,6 +195,7 @@ namespace JalriZo.Tests
 					uploaded.Load (xml);
 				Assert.Equal ("sent one", uploaded.GetElementsByTagName ("description") [0].InnerText);
 				Assert.Contains (keys, k => k.StartsWith ("Report" + r.reportTime + "/") && k.Contains (".jpg"));
+				d.Run ("wait 1000"); // a new report's time is to the second
 				d.Run ("menu Incident Report");
 				Assert.Contains ("txtDesc \"\"", d.Screen);
 				Assert.Contains ("lblPic \"Pictures: 0\"", d.Screen);

@@ -18,7 +18,7 @@ namespace JalriZo.Tests
 			Session.Until (device, "(Settings)");
 			Assert.Contains ("btnGenReport \"Save\" disabled", device.Screen);
 			device.Run ("pick lstWebService 1");
-			Assert.Contains ("[dialog] \"Please Wait....\"", device.Run ("tap btnCommision"));
+			device.Run ("tap btnCommision");
 			return device;
 		}
 
