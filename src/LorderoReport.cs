@@ -118,10 +118,11 @@ namespace JalriZo
 			rptData.description = desc.Text;
 		}
 
-		void Save ()
+		// Returns the path of the report file written.
+		string Save ()
 		{
 			Keep ();
-			SerializeTools.serializeReport (rptData, rptData.reportTime, Connections.phone.ToString (), Connections.driver);
+			return SerializeTools.serializeReport (rptData, rptData.reportTime, Connections.phone.ToString (), Connections.driver);
 		}
 
 		void TakePicture_Click (object sender, EventArgs e)
@@ -148,11 +149,11 @@ namespace JalriZo
 		// once all are stored the report is saved as sent and the next one starts new.
 		async void Send_Click (object sender, EventArgs e)
 		{
-			Save ();
+			string file = Save ();
 			ObjStoreAndroid store = new ObjStoreAndroid ();
 			string bucket = SharedMethods.GetReportBucket ();
 			string key = string.Format ("{0}/{1}/Report{2}", Connections.phone, Connections.driver, rptData.reportTime);
-			bool sent = await store.SendPictureData (bucket, key + ".xml", File.ReadAllBytes (Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/" + key + ".xml"));
+			bool sent = await store.SendPictureData (bucket, key + ".xml", File.ReadAllBytes (file));
 			foreach (FileInfo f in Connections.Pictures)
 				sent = sent && await store.SendPictureData (bucket, key + "/" + f.Name, File.ReadAllBytes (f.FullName));
 			if (!sent) {

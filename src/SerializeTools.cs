@@ -116,10 +116,12 @@ namespace JalriZo
 		#endregion
 
 		#region reports
-		// LORDEROServices/<phone>/<driver>/Report<reportTime>.xml
-		public static void serializeReport (ReportData report, string reportTime, string phone, string driver)
+		// Writes LORDEROServices/<phone>/<driver>/Report<reportTime>.xml and returns its path.
+		public static string serializeReport (ReportData report, string reportTime, string phone, string driver)
 		{
-			Save (report, Root + string.Format ("{0}/{1}/Report{2}.xml", phone, driver, reportTime));
+			string path = Root + string.Format ("{0}/{1}/Report{2}.xml", phone, driver, reportTime);
+			Save (report, path);
+			return path;
 		}
 
 		public static ReportData deserializeReport (string path)
