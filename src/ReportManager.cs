@@ -212,10 +212,11 @@ namespace JalriZo
                     Directory.Delete(imageLoc, true);
                 }  
             }
-            // The old boxes are removed from the layout below, so the list and counter are reset
-            // to match.
+            // The old boxes are removed from the layout below, so the list, counter and Open are
+            // reset to match.
             checkboxList = new List<CheckBox>();  
             count = 0;
+            open.Enabled = false;
             clearView();
             // Rebuilds the list from disk so deleted reports no longer appear.
             getFile();

@@ -41,10 +41,11 @@ namespace JalriZo
 
         public override void OnBackPressed()
         {
-            base.OnBackPressed();
-            // Saving runs after the base back handling. If validation fails, an alert is shown on
-            // an activity that is already finishing.
+            // Saving runs first. Back leaves only when every panel has its date and time, so a
+            // failed check shows its alert on this screen and keeps the panels.
             SaveUpdates();
+            if (ValidateFields())
+                base.OnBackPressed();
         }
 
         /**

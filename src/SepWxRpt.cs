@@ -240,6 +240,9 @@ namespace JalriZo
 
             getSpinnerList();
 
+            // The subscription from OnCreate or an earlier resume is removed first, so the group
+            // keeps exactly one.
+            rg1.CheckedChange -= new EventHandler<RadioGroup.CheckedChangeEventArgs>(radioGroup_CheckedChange);
             rg1.CheckedChange += new EventHandler<RadioGroup.CheckedChangeEventArgs>(radioGroup_CheckedChange);
         }
 
@@ -275,8 +278,9 @@ namespace JalriZo
         void radioGroup_CheckedChange(object sender, RadioGroup.CheckedChangeEventArgs e)
         {
             // This resets every spinner to position 0 and disables it first, so only the spinner
-            // for the chosen type stays usable.
+            // for the chosen type stays usable, and the level picked for the old type is cleared.
             getSpinnerList();
+            SepWxRptMngr.wxData.percipitationLvl = 0;
 
             RadioGroup rg = FindViewById<RadioGroup>(Resource.Id.percipirationType);
 
@@ -303,6 +307,7 @@ namespace JalriZo
         private void getSpinnerList()
         {
             LinearLayout ll = FindViewById<LinearLayout>(Resource.Id.percipitationSpinnerLayout);
+            spinnerList.Clear();
 
             // Every child of this layout is cast to Spinner. Any other kind of view here throws
             // InvalidCastException.
@@ -428,6 +433,10 @@ namespace JalriZo
 
         private void getButtons()
         {
+            // The lists are filled once; a later call (a resume) keeps them, their handlers and
+            // the wind direction's state.
+            if (Wind.Count != 0)
+                return;
             Spinner windDirection = FindViewById<Spinner>(Resource.Id.windDirection);
             // Wind direction stays disabled until a wind strength button is pressed (see the Wind
             // handlers below).
@@ -594,6 +603,9 @@ namespace JalriZo
 
         private void getButtons()
         {
+            // The list is filled once; a later call (a resume) keeps it and its handlers.
+            if (roadCondtion.Count != 0)
+                return;
             Button dryPav = FindViewById<Button>(Resource.Id.buttonDryPav);
             Button wetPav = FindViewById<Button>(Resource.Id.buttonWetPav);
             Button slushy = FindViewById<Button>(Resource.Id.buttonSlushy);

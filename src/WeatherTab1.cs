@@ -32,8 +32,8 @@ namespace JalriZo
         const int DATE_DIALOG_ID = 0;
         const int TIME_DIALOG_ID = 1;
         /// <summary>
-        /// Array lengths are captured once in OnCreate. loadReport then shows the last saved entry
-        /// (index length - 1) even after Next has appended more.
+        /// Array lengths are read by loadReport each time it runs, so it shows the last saved entry
+        /// (index length - 1), including one that Next has just appended.
         /// </summary>
         int fromTimeLength, pptTypeLength, pptLvlLength;
         int pptType, pptLvl;
@@ -56,12 +56,6 @@ namespace JalriZo
             EditText fromTime = FindViewById<EditText>(Resource.Id.fromTimeField);
             EditText fromDate = FindViewById<EditText>(Resource.Id.fromDateField);
             
-            // The lengths must be read before loadReport, which indexes with them. A null array
-            // gives 0, so nothing is restored.
-            fromTimeLength = ArrayLength(LorderoReport.rptData.fromTime);
-            pptTypeLength = ArrayLength(LorderoReport.rptData.percipitationType);
-            pptLvlLength = ArrayLength(LorderoReport.rptData.percipitationLvl);
-
 
                 // The spinner list must be filled before loadReport, because loadReport indexes
                 // spinnerList by the saved precipitation type.
@@ -112,13 +106,14 @@ namespace JalriZo
             base.OnResume();
             Connections.WeatherAdd = true;
             RadioGroup pptGroup = FindViewById<RadioGroup>(Resource.Id.pptTypeGroup);
-                // getSpinnerList appends again on each resume, so spinnerList keeps growing. Index
-                // pptType still points at the first-added spinners.
+                // getSpinnerList refills spinnerList from the layout, so it keeps one entry per
+                // spinner however often the tab resumes.
                 getSpinnerList();
                 
             loadReport();
-            // This adds another CheckedChange subscription on every resume, on top of the one
-            // added in OnCreate.
+            // The subscription from OnCreate or an earlier resume is removed first, so the group
+            // keeps exactly one.
+            pptGroup.CheckedChange -= new EventHandler<RadioGroup.CheckedChangeEventArgs>(radioGroup_CheckedChange);
             pptGroup.CheckedChange += new EventHandler<RadioGroup.CheckedChangeEventArgs>(radioGroup_CheckedChange);
 
         }
@@ -171,18 +166,19 @@ namespace JalriZo
         private void radioGroup_CheckedChange(object sender, RadioGroup.CheckedChangeEventArgs e)
         {
                 // This resets every spinner to position 0 and disables it, so only the spinner for
-                // the new type is left enabled.
+                // the new type is left enabled, and the level picked for the old type is cleared.
                 getSpinnerList();
 
             RadioGroup rb = FindViewById<RadioGroup>(Resource.Id.pptTypeGroup);
             pptType = rb.IndexOfChild(FindViewById(e.CheckedId));
+            pptLvl = 0;
             spinnerList[pptType].Enabled = true;
 
         }
         private void currentSp_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             // Position 0 is the placeholder entry and leaves pptLvl unchanged. Switching type
-            // therefore keeps the previous level until a new one is picked.
+            // clears the level, so a new one is picked for the new type.
             if (e != null && e.Position != 0)
             {
                 pptLvl = e.Position;
@@ -195,6 +191,7 @@ namespace JalriZo
         /// </summary>
         private void getSpinnerList() {
             LinearLayout layout = FindViewById<LinearLayout>(Resource.Id.innerLayout);
+            spinnerList.Clear();
             for (int i = 0; i < layout.ChildCount; i++)
             {
 
@@ -215,6 +212,10 @@ namespace JalriZo
             EditText time = FindViewById<EditText>(Resource.Id.fromTimeField);
             EditText date = FindViewById<EditText>(Resource.Id.fromDateField);
             RadioGroup rb = FindViewById<RadioGroup>(Resource.Id.pptTypeGroup);
+            // A null array gives length 0, so nothing is restored.
+            fromTimeLength = ArrayLength(LorderoReport.rptData.fromTime);
+            pptTypeLength = ArrayLength(LorderoReport.rptData.percipitationType);
+            pptLvlLength = ArrayLength(LorderoReport.rptData.percipitationLvl);
 
             // MinValue is treated as an unset time and is not shown.
             if (fromTimeLength != 0 && LorderoReport.rptData.fromTime[fromTimeLength - 1] != System.DateTime.MinValue)
@@ -225,7 +226,9 @@ namespace JalriZo
             if (pptTypeLength != 0)
             {
                 // The saved type is used directly as a child index for both the radio group and
-                // spinnerList.
+                // spinnerList. It is also kept as pptType, so Next saves the type shown even when
+                // the group's handler is not attached yet.
+                pptType = Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1]);
                 rb.Check(rb.GetChildAt(Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1])).Id);
                 Spinner currSp = spinnerList[Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1])];
                 currSp.Enabled = true;

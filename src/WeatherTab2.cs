@@ -23,8 +23,7 @@ namespace JalriZo
         private int windS;
         private int windD, visib, sky, fog, drift;
         /// <summary>
-        /// As in step 1, these are captured once in OnCreate and used by loadReport to show the
-        /// last saved entry.
+        /// As in step 1, loadReport reads these each time it runs, to show the last saved entry.
         /// </summary>
         int windSLength, windDLength, visibLength, skyLength, fogLength, driftLength;
         protected override void OnCreate(Bundle bundle)
@@ -42,12 +41,6 @@ namespace JalriZo
             Connections.activityLst.Add(this);
             Button next = FindViewById<Button>(Resource.Id.weatherTab2NextBtn);
             Spinner windDirection = FindViewById<Spinner>(Resource.Id.windDirection);
-            windSLength = ArrayLength(LorderoReport.rptData.windStrength);
-            windDLength = ArrayLength(LorderoReport.rptData.windDirection);
-            visibLength = ArrayLength(LorderoReport.rptData.visibility);
-            skyLength = ArrayLength(LorderoReport.rptData.cloudCondition);
-            fogLength = ArrayLength(LorderoReport.rptData.fogLvl);
-            driftLength = ArrayLength(LorderoReport.rptData.drifting);
             getButtons();
             loadReport();
 
@@ -58,9 +51,8 @@ namespace JalriZo
         protected override void OnResume()
         {
             base.OnResume();
-            // getButtons appends the buttons again and re-subscribes click handlers on each
-            // resume. IndexOf still returns the first occurrence, so the stored indices stay
-            // 0-based positions in layout order.
+            // getButtons fills the lists and subscribes the click handlers only once, so a resume
+            // adds none and leaves the wind direction as it was.
             getButtons();
             loadReport();
         }
@@ -75,7 +67,8 @@ namespace JalriZo
             List<int> fogs = WeatherReportManager.CreateIntList(LorderoReport.rptData.fogLvl);
             List<int> drifts = WeatherReportManager.CreateIntList(LorderoReport.rptData.drifting);
 
-            // Fields never clicked stay at 0, so an untouched group is saved as its first option.
+            // Fields never clicked nor restored stay at 0, so such a group is saved as its first
+            // option.
             windStrs.Add(windS);
             windDs.Add(windD);
             visibs.Add(visib);
@@ -94,6 +87,9 @@ namespace JalriZo
         }
         private void getButtons()
         {
+            // The lists are filled once; a later call keeps them and their handlers.
+            if (Wind.Count != 0)
+                return;
             Spinner windDirection = FindViewById<Spinner>(Resource.Id.windDirection);
             // Wind direction is enabled only after a wind strength is picked, or when a saved
             // strength is restored.
@@ -185,30 +181,42 @@ namespace JalriZo
 
             
             Spinner windDirection = FindViewById<Spinner>(Resource.Id.windDirection);
+            windSLength = ArrayLength(LorderoReport.rptData.windStrength);
+            windDLength = ArrayLength(LorderoReport.rptData.windDirection);
+            visibLength = ArrayLength(LorderoReport.rptData.visibility);
+            skyLength = ArrayLength(LorderoReport.rptData.cloudCondition);
+            fogLength = ArrayLength(LorderoReport.rptData.fogLvl);
+            driftLength = ArrayLength(LorderoReport.rptData.drifting);
 
+            // Each restored choice is also kept in its field, so Next saves what the screen shows.
             if (windSLength != 0)
                 {
+                    windS = Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1]);
                     selectButton(Wind,Wind[Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1])]);
                     windDirection.Enabled = true;
                 }
 
                 if (visibLength != 0)
                 {
+                    visib = Convert.ToInt32(LorderoReport.rptData.visibility[visibLength - 1]);
 
                     selectButton(Visibility, Visibility[Convert.ToInt32(LorderoReport.rptData.visibility[ visibLength - 1])]);
                 }
                 if (skyLength != 0)
                 {
+                    sky = Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1]);
                     selectButton(Sky, Sky[Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1])]);
                 }
 
                 if (fogLength != 0)
                 {
+                    fog = Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength - 1]);
                     selectButton(Fog, Fog[Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength- 1])]);
                 }
 
                 if (driftLength != 0)
                 {
+                    drift = Convert.ToInt32(LorderoReport.rptData.drifting[driftLength - 1]);
                     
                     selectButton(Drifting, Drifting[Convert.ToInt32(LorderoReport.rptData.drifting[driftLength- 1])]);
 

@@ -34,7 +34,6 @@ namespace JalriZo
             }
             Connections.activityLst.Add(this);
             Button save = FindViewById<Button>(Resource.Id.saveBtn);
-            roadLength = ArrayLength(LorderoReport.rptData.roadCondition);
 
             getButtons();
             loadReport();
@@ -47,7 +46,7 @@ namespace JalriZo
             loadReport();
         }
         /// <summary>
-        /// road stays 0 (dry) if no button was clicked.
+        /// road is the restored last entry if no button was clicked, or 0 (dry) when there is none.
         /// </summary>
         private void save_Click(object sender, EventArgs e)
         {
@@ -67,6 +66,9 @@ namespace JalriZo
 
         private void getButtons()
         {
+            // The list is filled once; a later call (a resume) keeps it and its handlers.
+            if (roadCondtion.Count != 0)
+                return;
             Button dryRoad = FindViewById<Button>(Resource.Id.dryRoad);
             Button wetRoad = FindViewById<Button>(Resource.Id.wetRoad);
             Button snowRoadSD = FindViewById<Button>(Resource.Id.snowRoadSD);
@@ -124,9 +126,13 @@ namespace JalriZo
         private void loadReport()
         {
             resetButtons();
+            // Read on each load, so a resume shows the entry saved last.
+            roadLength = ArrayLength(LorderoReport.rptData.roadCondition);
            
                 if (roadLength != 0)
                 {
+                    // Kept in road too, so saving without a click stores the condition shown.
+                    road = Convert.ToInt32(LorderoReport.rptData.roadCondition[roadLength - 1]);
 
                     roadCondtion[Convert.ToInt32(LorderoReport.rptData.roadCondition[roadLength - 1])].SetBackgroundResource(Resource.Drawable.tab2selected);
 					

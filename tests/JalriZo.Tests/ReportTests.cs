@@ -69,14 +69,19 @@ namespace JalriZo.Tests
 				var r = Saved ();
 				Assert.Equal (1, r.chkWeather);
 				Assert.Single (r.fromTime);
-				Assert.Equal (new [] { 1, 2, 1, 3, 2, 1, 1, 1, 1 }, new [] { r.percipitationType, r.percipitationLvl, r.windStrength, r.windDirection,
-					r.visibility, r.cloudCondition, r.fogLvl, r.drifting, r.roadCondition }.Select (a => a.Single ()));
+				Func<ReportData, int [] []> series = x => new [] { x.percipitationType, x.percipitationLvl, x.windStrength, x.windDirection,
+					x.visibility, x.cloudCondition, x.fogLvl, x.drifting, x.roadCondition };
+				Assert.Equal (new [] { 1, 2, 1, 3, 2, 1, 1, 1, 1 }, series (r).Select (a => a.Single ()));
 				d.Run ("tap btnAddWeather");
 				Assert.Contains ("RadioButton Snow \"Snow\" checked", d.Screen);
 				Assert.Contains ("spinner2 [2/4]", d.Screen);
 				Assert.Contains ("windDirection [3/8]", d.Run ("tap Atmospheric"));
 				Assert.Contains ("fog2 \"Light\" background tab2selected", d.Screen);
 				Assert.Contains ("wetRoad \"Wet\" background tab2selected", d.Run ("tap Road"));
+				// Next, Next and Save with nothing changed store the entry shown again.
+				foreach (var c in new [] { "tap Percipitation", "tap button1", "tap weatherTab2NextBtn", "tap saveBtn" })
+					d.Run (c);
+				Assert.Equal (new [] { 1, 2, 1, 3, 2, 1, 1, 1, 1 }, series (Saved ()).Select (a => a [1]));
 			}
 		}
 
@@ -94,6 +99,8 @@ namespace JalriZo.Tests
 				d.Run ("tap Now");
 				d.Run ("type EditText#3 second");
 				d.Run ("menu New Update");
+				Assert.Contains ("[dialog] Missing Time Of Update", d.Run ("back"));
+				d.Run ("dialog OK");
 				Assert.Contains ("[toast] Update Deleted", d.Run ("tap Delete"));
 				Assert.Equal (2, d.Screen.Split ('\n').Count (l => l.Contains ("Button \"Delete\"")));
 				Assert.Contains ("[toast] Updates Saved", d.Run ("menu Save Updates"));
@@ -169,6 +176,7 @@ namespace JalriZo.Tests
 				d.Run ("dialog Yes");
 				Assert.False (File.Exists (Path.Combine (dir, "Report20200101000000.xml")) || Directory.Exists (photos));
 				Assert.DoesNotContain ("Report20200101000000", d.Screen);
+				Assert.Contains ("openBtn \"Open\" disabled", d.Screen);
 				d.Run ("tap " + mine);
 				d.Run ("tap deleteBtn");
 				Assert.Contains ("[dialog] \"No File Found!\"", d.Run ("dialog Yes"));
