@@ -32,6 +32,7 @@ namespace JalriZo
 		private BackgroundWorker BackBw = new BackgroundWorker();
 		private int DISPLAY_LENGTH = 3000;
 		private TelephonyManager mngr;
+		private MyPhoneStateListener ListnerSS;
 		private ProgressDialog Celld;
 		private string OnlinePath = Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/";
 
@@ -41,7 +42,7 @@ namespace JalriZo
 			SetContentView (Resource.Layout.splash);
 			Connections.activityLst.Add (this);
 			mngr = (TelephonyManager)GetSystemService (Android.Content.Context.TelephonyService);
-			MyPhoneStateListener ListnerSS = new MyPhoneStateListener ();
+			ListnerSS = new MyPhoneStateListener ();
 			// The same listener is registered with two flags in separate calls; each Listen call
 			// replaces the previous flag set for that listener.
 			mngr.Listen (ListnerSS, PhoneStateListenerFlags.SignalStrength); // listen for signal strength changes
@@ -77,7 +78,7 @@ namespace JalriZo
 			}			
 						
 			//show connecting to Service Provider screen
-			if (Connections.OfflineLogin==false && Connections.signalStrl<1) {
+			if (Connections.OfflineLogin==false && Connections.signalStrl<1 && !BackBw.IsBusy) {
 				Celld = new ProgressDialog (this);
 				Celld.SetMessage ("Connecting to Service Provider....");
 				Celld.SetCancelable (false);
@@ -86,10 +87,12 @@ namespace JalriZo
 			// start background worker to update USB devices
 			BackBw.WorkerReportsProgress = false;
 			BackBw.WorkerSupportsCancellation = true;
-			// OnPostResume runs on every resume, so the handler is added again each time; a second
-			// RunWorkerAsync on a worker that is still busy throws.
+			// OnPostResume runs on every resume: the handler is added once, and a worker still busy
+			// from an earlier resume is left to finish.
+			BackBw.DoWork -= new DoWorkEventHandler (BackBw_DoWork);
 			BackBw.DoWork += new DoWorkEventHandler (BackBw_DoWork);
-			BackBw.RunWorkerAsync ();
+			if (!BackBw.IsBusy)
+				BackBw.RunWorkerAsync ();
 
 		}
 
@@ -140,6 +143,7 @@ namespace JalriZo
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
+			mngr.Listen (ListnerSS, PhoneStateListenerFlags.None);
 			StopService (new Intent (this, typeof(EventService)));
 			StopService (new Intent (this, typeof(ReadUsbService)));
 			Connections.eventServiceRunning = false;

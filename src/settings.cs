@@ -173,7 +173,7 @@ namespace JalriZo
                     service.Url = "https://first.fleetservice.example/webserv/main.asmx";
                    break;
                 case 1:
-                    service.Url = "http://fleetservice.example/webservice/main.asmx";
+                    service.Url = "https://fleetservice.example/webservice/main.asmx";
                    break;
                 case 2:
                    service.Url = "https://second.fleetservice.example/webserv/main.asmx";
@@ -249,7 +249,7 @@ namespace JalriZo
             }
             catch (Exception ex)
             {
-                lblWarning.Text = ex.Message + ex.InnerException;
+                RunOnUiThread(() => lblWarning.Text = ex.Message + ex.InnerException);
             }
         }
         private void ComissionBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -260,15 +260,14 @@ namespace JalriZo
                 txtID.Text = response.ToString();
                 btnSave.Enabled = true;
                 btnCommision.Enabled = false;
-                
+                Saveset();
             }
             else
             {
                 lblWarning.Text = "Failed to Send Commsion Please Try again " + response.ToString(); 
             }
-            Saveset();
             RetrieveSetting();
-            CommisionDialog.Hide();
+            CommisionDialog.Dismiss();
         }
         private void settingsBW_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -332,7 +331,7 @@ namespace JalriZo
                 }
             }
             Saveset();
-            settingsDialog.Hide();
+            settingsDialog.Dismiss();
             RetrieveSetting();
             GetControlStatus();
         }
@@ -367,6 +366,7 @@ namespace JalriZo
             }
             catch (Exception ex)
             {
+                RunOnUiThread(() => lblWarning.Text = "Failed to Get Customer Settings");
             }
         }
         public void GetVehicleList()
@@ -382,7 +382,7 @@ namespace JalriZo
             }
             catch (Exception ex)
             {
-                lblWarning.Text = "Failed to Get Vehicle list";
+                RunOnUiThread(() => lblWarning.Text = "Failed to Get Vehicle list");
             }
         }
         private void LoginToLorderoService()
@@ -409,13 +409,13 @@ namespace JalriZo
                 }
                 else
                 {
-                    lblWarning.Text = resp.Mesg;
+                    RunOnUiThread(() => lblWarning.Text = resp.Mesg);
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                resp = new CommResponse { Mesg = ex.Message };
             }
 
         }
@@ -464,7 +464,7 @@ namespace JalriZo
             }
             catch
             {
-                lblWarning.Text = "Failed to create key";
+                RunOnUiThread(() => lblWarning.Text = "Failed to create key");
             }
         }
         #endregion

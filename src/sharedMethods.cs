@@ -73,7 +73,7 @@ namespace JalriZo
                     url = "https://second.fleetservice.example/webserv/main.asmx";
                     break;
                 default:
-                    url = "http://fleetservice.example/webservice/main.asmx";
+                    url = "https://fleetservice.example/webservice/main.asmx";
                     break;
             }
             return System.Environment.GetEnvironmentVariable("FLEETSERVICE_URL") ?? url;

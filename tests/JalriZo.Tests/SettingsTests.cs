@@ -35,6 +35,16 @@ namespace JalriZo.Tests
 				Assert.Contains ("lblDatabase \"DEMO\"", device.Screen);
 				Assert.Contains ("lstYard [0/2] \"North Yard\"", device.Screen);
 				device.Run ("dialog Ok");
+				// a second Save that the fleet service fails is no success
+				var data = File.ReadAllText (servers.DataFile);
+				try {
+					File.WriteAllText (servers.DataFile, "");
+					device.Run ("tap btnGenReport");
+					Session.Until (device, "[dialog] Failed to get Settings");
+				} finally {
+					File.WriteAllText (servers.DataFile, data);
+				}
+				device.Run ("dialog Cancel");
 				Assert.Contains ("lstYard [1/2] \"South Yard\"", device.Run ("pick lstYard 1"));
 				device.Run ("tap btnDone");
 				Session.Until (device, "(MainLogin)");
@@ -49,15 +59,23 @@ namespace JalriZo.Tests
 		public void Settings_CommissionServiceUnreachable_KeepsWarningAndSaveDisabled ()
 		{
 			Device device;
+			var storage = Session.NewStorage ();
 			try {
 				Environment.SetEnvironmentVariable ("FLEETSERVICE_URL", "http://127.0.0.1:1/webservice/main.asmx");
-				device = new Device (Session.NewStorage ());
+				device = new Device (storage);
+				Environment.SetEnvironmentVariable ("FLEETSERVICE_URL", null);
+				Assert.StartsWith ("https://", SharedMethods.GetServiceUrl ("DEMO"));
 			} finally {
 				Environment.SetEnvironmentVariable ("FLEETSERVICE_URL", servers.FleetUrl);
 			}
 			using (device = Commission (device)) {
 				Session.Until (device, "lblWarning \"Failed to Send Commsion Please Try again 0\"");
 				Assert.Contains ("btnGenReport \"Save\" disabled", device.Screen);
+				Assert.DoesNotContain ("\"Commission\" disabled", device.Screen);
+			}
+			// the app started again still offers to commission
+			using (device = new Device (storage)) {
+				Session.Until (device, "(Settings)");
 				Assert.DoesNotContain ("\"Commission\" disabled", device.Screen);
 			}
 		}

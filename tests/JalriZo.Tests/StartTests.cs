@@ -34,9 +34,17 @@ public class StartTests
 			device.Run ("wait 3500");
 			Assert.Contains ("(Splash)", device.Screen);
 			Assert.Contains ("[dialog] \"Connecting to Service Provider....\"", device.Screen);
+			// the splash resumed while still waiting, and again after login opened, opens login once
+			device.Run ("start MainLogin");
+			Assert.DoesNotContain ("[crash]", device.Run ("back"));
 			device.Run ("signal 3");
 			device.Run ("wait 4000");
 			Assert.Contains ("(MainLogin)", device.Screen);
+			device.Run ("back");
+			device.Run ("wait 4000");
+			var back = device.Run ("back");
+			Assert.DoesNotContain ("[crash]", back);
+			Assert.DoesNotContain ("Connecting", back);
 		}
 	}
 }
