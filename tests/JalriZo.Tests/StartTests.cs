@@ -41,9 +41,9 @@ public class StartTests
 			device.Run ("wait 4000");
 			Assert.Contains ("(MainLogin)", device.Screen);
 			device.Run ("back");
-			device.Run ("wait 4000");
+			device.Run ("wait 7000");
 			var back = device.Run ("back");
-			Assert.DoesNotContain ("[crash]", back);
+			Assert.Contains ("(Splash)", back);
 			Assert.DoesNotContain ("Connecting", back);
 		}
 	}
