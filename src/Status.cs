@@ -197,9 +197,13 @@ namespace JalriZo
 					//check if on new url format
 					service.Url = SharedMethods.GetServiceUrl (Connections.customerCode); ;
 					service.Timeout = 9000; //9 seconds wait max
-					// A timeout or SOAP fault here is not caught and ends the worker, stopping
-					// further refreshes.
-					deviceInfo = service.GetDeviceInfo (RequestObj (), Connections.devID);
+					// A timeout or SOAP fault leaves no device info, so the screen shows every check
+					// failed and the next poll tries again.
+					try {
+						deviceInfo = service.GetDeviceInfo (RequestObj (), Connections.devID);
+					} catch (Exception) {
+						deviceInfo = null;
+					}
 					this.RunOnUiThread (() => updateStatusScreen ());
 					int loop = 0;
 					// Waits 50 × 500 ms = 25 s between polls, checking for cancellation every half

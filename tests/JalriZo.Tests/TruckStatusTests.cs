@@ -199,6 +199,22 @@ public class TruckStatusDeviceTests
 	}
 
 	[Fact]
+	public void StatusScreen_FleetFault_ShowsChecksFailed_ThenRefreshesAgain()
+	{
+		using (var device = Session.LoggedIn(servers)) {
+			var data = File.ReadAllText(servers.DataFile);
+			try {
+				File.WriteAllText(servers.DataFile, "");
+				device.Run("start Status");
+				Session.Until(device, "TemperatureBox \"Temperature\" button android:IcDelete");
+			} finally {
+				File.WriteAllText(servers.DataFile, data);
+			}
+			Session.Until(device, "TemperatureBox \"Temperature\" button tick", 40000);
+		}
+	}
+
+	[Fact]
 	public void BrockRoad_DiagReportAndLogout()
 	{
 		using (var device = Session.LoggedIn(servers)) {
