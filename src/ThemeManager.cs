@@ -39,9 +39,9 @@ namespace JalriZo
 
 		public static int checkTheme ()
 		{
-			// Theme 2, chosen in low light, maps to DayTheme; any other value, including the
+			// Theme 1, chosen in bright light, maps to DayTheme; any other value, including the
 			// initial 0, gives NightTheme.
-			if (Theme == 2) {
+			if (Theme == 1) {
 				return Resource.Style.DayTheme;
 			} else {
 				return Resource.Style.NightTheme;

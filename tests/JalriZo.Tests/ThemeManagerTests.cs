@@ -19,15 +19,15 @@ public class ThemeManagerTests
 	}
 
 	[Fact]
-	public void CheckTheme_DayInLowLight_NightOtherwise_BothStylesExist()
+	public void CheckTheme_NightInLowLight_DayOtherwise_BothStylesExist()
 	{
 		var styles = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "values", "styles.xml"))
 			.Descendants("style").Select(s => (string)s.Attribute("name")).ToList();
 		string Name(int id) => typeof(Resource.Style).GetFields().Single(f => (int)f.GetValue(null) == id).Name;
 		ThemeManager.UpdateTheme(10);
-		Assert.Equal("DayTheme", Name(ThemeManager.checkTheme()));
-		ThemeManager.UpdateTheme(30);
 		Assert.Equal("NightTheme", Name(ThemeManager.checkTheme()));
+		ThemeManager.UpdateTheme(30);
+		Assert.Equal("DayTheme", Name(ThemeManager.checkTheme()));
 		Assert.Contains("DayTheme", styles);
 		Assert.Contains("NightTheme", styles);
 	}
