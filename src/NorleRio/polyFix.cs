@@ -118,7 +118,7 @@ namespace NorleRio
             thePoints = new List<LatLong>(points);
             foreach (LatLong pointx in points)
             {
-                AddPoint(pointx.Latitude ?? 0.0, pointx.Longitude ?? 0.0);
+                AddPoint(pointx.Latitude ?? double.NaN, pointx.Longitude ?? double.NaN);
             }
         }
 
@@ -146,9 +146,8 @@ namespace NorleRio
         // Serially adds point of polygon in clock-wise or counter clock-wise
         public void AddPoint(double lat, double lon)
         {
-            // Points with a latitude or longitude of exactly 0 are dropped, so rings on the
-            // equator or prime meridian lose vertices.
-            if (lat != 0.0 && lon != 0.0)
+            // Points with a missing latitude or longitude (NaN) are dropped.
+            if (!double.IsNaN(lat) && !double.IsNaN(lon))
             {
                 polyPoints.Add(new InPoly.Point(lat, lon));
             }
@@ -197,8 +196,8 @@ namespace NorleRio
                 Point p1, p2;
                 if (i == 0)
                 {
-                    p1 = polyPoints[0];
-                    p2 = polyPoints[1];
+                    p1 = polyPoints[N - 1];
+                    p2 = polyPoints[0];
                 }
                 else
                 {
@@ -206,9 +205,10 @@ namespace NorleRio
                     p2 = polyPoints[i];
                 }
 
-                // Any point inside the bounding box of an edge counts as inside. This is a loose
-                // on-edge test done before the ray cast.
-                if (p.lat <= Math.Max(p1.lat, p2.lat) && p.lat >= Math.Min(p1.lat, p2.lat) && p.lon <= Math.Max(p1.lon, p2.lon) && p.lon >= Math.Min(p1.lon, p2.lon))
+                // A point on an edge (in its bounding box and on its line) counts as inside. This
+                // on-edge test is done before the ray cast.
+                if (p.lat <= Math.Max(p1.lat, p2.lat) && p.lat >= Math.Min(p1.lat, p2.lat) && p.lon <= Math.Max(p1.lon, p2.lon) && p.lon >= Math.Min(p1.lon, p2.lon)
+                    && (p2.lat - p1.lat) * (p.lon - p1.lon) == (p.lat - p1.lat) * (p2.lon - p1.lon))
                 {
                     return true;
                 }
@@ -255,7 +255,7 @@ namespace NorleRio
         public static double distance(double lat1, double lon1, double lat2, double lon2)
         {
             double theta = lon1 - lon2;
-            double dist = Math.Acos(Math.Sin(deg2rad(lat1)) * Math.Sin(deg2rad(lat2)) + Math.Cos(deg2rad(lat1)) * Math.Cos(deg2rad(lat2)) * Math.Cos(deg2rad(theta)));
+            double dist = Math.Acos(Math.Min(1.0, Math.Sin(deg2rad(lat1)) * Math.Sin(deg2rad(lat2)) + Math.Cos(deg2rad(lat1)) * Math.Cos(deg2rad(lat2)) * Math.Cos(deg2rad(theta))));
             dist = rad2deg(dist) * 111194.93;
             return dist;
         }

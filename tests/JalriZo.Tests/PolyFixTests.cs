@@ -40,6 +40,11 @@ public class PolyFixTests
 		var b = Ring(30, 30, 30, 32, 32, 32, 32, 30);
 		var res = polyFix.fixRotation(new List<List<LatLong>> { a, b });
 		Assert.Equal(new[] { S(a), S(b) }, res.Select(S));
+		// c lies within the box of the triangle's diagonal edge, but outside the triangle
+		var c = Ring(12, 15, 12, 17, 14, 17, 14, 15);
+		var tri = Ring(20, 20, 10, 10, 20, 10);
+		res = polyFix.fixRotation(new List<List<LatLong>> { c, tri });
+		Assert.Equal(new[] { S(c), S(tri) }, res.Select(S));
 	}
 
 	[Fact]
@@ -53,5 +58,6 @@ public class PolyFixTests
 	public void GlobeDistance_OneDegreeOfLatitudeInMetres()
 	{
 		Assert.Equal(111194.93, globe.distance(45, -75, 46, -75), 2);
+		Assert.Equal(0, globe.distance(43.9, -79.45, 43.9, -79.45));
 	}
 }
