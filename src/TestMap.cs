@@ -93,9 +93,9 @@ namespace JalriZo
 				Log.Error (Tag, "There is a problem with Google Play Services on this device: {0} - {1}", queryResult, errorString);
 
 				// Show error dialog to let user debug google play services
-				GoogleApiAvailability.Instance.GetErrorDialog (this, queryResult, InstallGooglePlayServicesId);
+				Dialog errorDialog = GoogleApiAvailability.Instance.GetErrorDialog (this, queryResult, InstallGooglePlayServicesId);
 				// Create and show the dialog.
-				var newFragment = new ErrorDialogFragment ();
+				var newFragment = ErrorDialogFragment.NewInstance (errorDialog);
 				newFragment.Show (FragmentManager, "GooglePlayServicesDialog");
 			}
 							

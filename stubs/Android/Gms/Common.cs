@@ -28,5 +28,14 @@ namespace Android.Gms.Common
 		public static string GetErrorString (int errorCode) => GoogleApiAvailability.Instance.GetErrorString (errorCode);
 	}
 
-	public class ErrorDialogFragment : DialogFragment { }
+	public class ErrorDialogFragment : DialogFragment
+	{
+		Dialog dialog;
+		public static ErrorDialogFragment NewInstance (Dialog dialog) => new ErrorDialogFragment { dialog = dialog };
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
+		{
+			dialog?.Show ();
+			return null;
+		}
+	}
 }
