@@ -102,6 +102,7 @@ public sealed class MAQueue
 				{
 					w = (i < 0) ? (N / (1 + (-i))) : (N / (1 + i));
 					weight += w;
+					sum += w * ((float[])list[i + N / 2])[j];
 				}
 
 				values[j] = sum / weight;
