@@ -10,7 +10,6 @@ namespace JalriZo
         private Socket _socket = null;
         private const Int32 TIMEOUT_MILLISECONDS = 40000;
         private const Int32 MAX_BUFFER_SIZE = 2000;
-        private static ManualResetEvent _clientDone = new ManualResetEvent(false);
         public byte rxCmd = 0;
 
         public string Connect(string hostName, Int32 portNumber)
@@ -20,14 +19,16 @@ namespace JalriZo
             _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             SocketAsyncEventArgs socketEventArg = new SocketAsyncEventArgs();
             socketEventArg.RemoteEndPoint = hostEntry;
-            socketEventArg.Completed += new EventHandler<SocketAsyncEventArgs>((s, e) =>
+            ManualResetEvent clientDone = new ManualResetEvent(false);
+            EventHandler<SocketAsyncEventArgs> completed = new EventHandler<SocketAsyncEventArgs>((s, e) =>
                 {
                     result = e.SocketError.ToString();
-                    _clientDone.Set();
+                    clientDone.Set();
                 });
-            _clientDone.Reset();
-            _socket.ConnectAsync(socketEventArg);
-            _clientDone.WaitOne(TIMEOUT_MILLISECONDS);
+            socketEventArg.Completed += completed;
+            if (!_socket.ConnectAsync(socketEventArg))
+                completed(_socket, socketEventArg);
+            clientDone.WaitOne(TIMEOUT_MILLISECONDS);
             return result;
         }
 
@@ -39,16 +40,18 @@ namespace JalriZo
                 SocketAsyncEventArgs socketEventArg = new SocketAsyncEventArgs();
                 socketEventArg.RemoteEndPoint = _socket.RemoteEndPoint;
                 socketEventArg.UserToken = null;
-                socketEventArg.Completed +=  new EventHandler<SocketAsyncEventArgs>((s, e) =>
+                ManualResetEvent clientDone = new ManualResetEvent(false);
+                EventHandler<SocketAsyncEventArgs> completed = new EventHandler<SocketAsyncEventArgs>((s, e) =>
                     {
                         response = e.SocketError.ToString();
-                        _clientDone.Set();
+                        clientDone.Set();
                     });
+                socketEventArg.Completed += completed;
                 
                 socketEventArg.SetBuffer(payload, 0, payload.Length);
-                _clientDone.Reset();
-                _socket.SendAsync(socketEventArg);
-                _clientDone.WaitOne(TIMEOUT_MILLISECONDS);
+                if (!_socket.SendAsync(socketEventArg))
+                    completed(_socket, socketEventArg);
+                clientDone.WaitOne(TIMEOUT_MILLISECONDS);
             }
             else
             {
@@ -66,7 +69,8 @@ namespace JalriZo
                 socketEventArg.RemoteEndPoint = _socket.RemoteEndPoint;
                 socketEventArg.SetBuffer(new Byte[MAX_BUFFER_SIZE], 0, MAX_BUFFER_SIZE);
                 rxCmd = 0;
-                socketEventArg.Completed +=  new EventHandler<SocketAsyncEventArgs>((s, e) =>
+                ManualResetEvent clientDone = new ManualResetEvent(false);
+                EventHandler<SocketAsyncEventArgs> completed = new EventHandler<SocketAsyncEventArgs>((s, e) =>
                 {
                     if (e.SocketError == SocketError.Success)
                     {
@@ -74,18 +78,23 @@ namespace JalriZo
                         {
                             rxCmd = e.Buffer[e.Offset];
                             Result = e.SocketError.ToString();
-                            _clientDone.Set();
                         }
+                        else
+                        {
+                            Result = "Connection closed";
+                        }
+                        clientDone.Set();
                     }
                     else
                     {
                         Result = e.SocketError.ToString();
-                        _clientDone.Set();
+                        clientDone.Set();
                     }
                 });
-                _clientDone.Reset();
-                _socket.ReceiveAsync(socketEventArg);
-                _clientDone.WaitOne(TIMEOUT_MILLISECONDS);
+                socketEventArg.Completed += completed;
+                if (!_socket.ReceiveAsync(socketEventArg))
+                    completed(_socket, socketEventArg);
+                clientDone.WaitOne(TIMEOUT_MILLISECONDS);
             }
             else
             {

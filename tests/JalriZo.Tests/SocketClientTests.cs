@@ -13,6 +13,8 @@ public class SocketClientTests
 		try
 		{
 			var client = new SocketClient();
+			// A host that does not resolve fails at once: ConnectAsync completes synchronously.
+			Assert.Equal("HostNotFound", client.Connect("no.such.host.invalid", ((IPEndPoint)listener.LocalEndpoint).Port));
 			Assert.Equal("Success", client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
 			using (var peer = listener.AcceptSocket())
 			{
