@@ -102,7 +102,7 @@ namespace JalriZo
 										data.truck = Connections.truck;
 										data.ObjKey = objKey;
 										string xml = xmlToString(SerializeTools.SerializeToXmlDocument(data));
-										byte[] xmlByte = System.Text.Encoding.ASCII.GetBytes(xml);
+										byte[] xmlByte = System.Text.Encoding.UTF8.GetBytes(xml);
 										if (await ObjectSender.SendPictureData (SharedMethods.GetCustomerBucket (), xmlKey, xmlByte)) {
 											//delete file
 											FileUtil.Delete(fu.fileName);
@@ -132,7 +132,7 @@ namespace JalriZo
 		{
 			try {
 				using(StringWriter str = new StringWriter ()) 
-				using(XmlWriter w = XmlWriter.Create (str)) {
+				using(XmlWriter w = XmlWriter.Create (str, new XmlWriterSettings { OmitXmlDeclaration = true })) {
 					doc.WriteTo (w);
 					w.Flush ();
 					return str.GetStringBuilder().ToString();

@@ -135,7 +135,7 @@ namespace JalriZo.Tests
 			var storage = Session.Commissioned(servers);
 			var queue = Path.Combine(storage, "LORDEROServices/PhotoQueue");
 			var old = Uploaded("photopickup", "*.xml._S3rver_object");
-			using (var device = Session.LogIn(new Device(storage)))
+			using (var device = Session.LogIn(new Device(storage), "Zoë Smith"))
 			{
 				device.Run("power on");
 				device.Run("gps 45.5 -75.25 10 90 4");
@@ -153,9 +153,9 @@ namespace JalriZo.Tests
 				Assert.Matches($"^public/DEMO/{Handcode(storage)}/\\d{{17}}$", key);
 				var jpg = File.ReadAllBytes(Path.Combine(servers.StoreDir, "photos", key + ".jpg._S3rver_object"));
 				Assert.Equal(new byte[] { 0xFF, 0xD8 }, jpg.Take(2));
-				var text = File.ReadAllText(xml);
+				var text = System.Xml.Linq.XDocument.Load(xml).ToString();
 				foreach (var part in new[] { "<lat>45.5</lat>", "<lon>-75.25</lon>", "<ber>90</ber>", "<speed>36</speed>", "<GpsAccuracy>4</GpsAccuracy>",
-					"<customer>DEMO</customer>", "<user>" + Session.Driver + "</user>", "<truck>T100</truck>", "<ObjKey>" + key + ".jpg</ObjKey>" })
+					"<customer>DEMO</customer>", "<user>Zoë Smith</user>", "<truck>T100</truck>", "<ObjKey>" + key + ".jpg</ObjKey>" })
 					Assert.Contains(part, text);
 			}
 		}
