@@ -22,6 +22,7 @@ namespace JalriZo
 		private DateTime lastGPSTime = DateTime.MinValue;
 		private DateTime lastCellTime = DateTime.MinValue;
 		private DateTime lastHandcodeTime = DateTime.MinValue;
+		private volatile bool polling;
 
 		/// <summary>
 		/// Status files are polled from this folder; nothing is read while it does not exist.
@@ -35,19 +36,22 @@ namespace JalriZo
 			return binder;
 		}
 
-		public override bool StopService(Intent name)
+		public override void OnDestroy ()
 		{
 			Connections.ReadUsbServiceRunning = false;
-			return base.StopService (name);
+			polling = false;
+			base.OnDestroy ();
 		}
 
 		public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
 		{
+			if (polling)
+				return StartCommandResult.Sticky;
+			polling = true;
 			Task.Factory.StartNew (() => {
 				Task.Factory.StartNew (() => {
-					// Polls once a second for as long as the process runs; the running flag is not
-					// checked here.
-					while (true)
+					// Polls once a second until the service is destroyed.
+					while (polling)
 					{
 						if (Directory.Exists (documentsPath))
 							ReadUsbStatus ();
@@ -70,11 +74,12 @@ namespace JalriZo
 				// an unchanged file is read once.
 				if (File.Exists (path) && File.GetCreationTime (path) != lastTime)
 				{
-					lastTime = File.GetCreationTime (path);
+					DateTime created = File.GetCreationTime (path);
 					fs = new FileStream (path, FileMode.Open);
 					// Every status file must hold at least 18 bytes; a shorter read returns false
 					// and leaves the fields unchanged.
 					ret = fs.Read (buff, 0, 18) == 18;
+					lastTime = created;
 				}
 			}
 			catch(Exception){
