@@ -22,11 +22,12 @@ namespace JalriZo
 			// Any earlier instance of this screen still in the shared list is finished before this
 			// one is registered.
 			foreach (Activity Act in Connections.activityLst) {
-				if(Act == this)
+				if(Act is PicturePriview)
 				{
 					Act.Finish();
 				}
 			}
+			Connections.activityLst.RemoveAll(a => a is PicturePriview);
 			Connections.activityLst.Add(this);
 			gallery.Adapter = new ImageAdapter (this);
 			gallery.ItemSelected += gallery_ItemSelected;
