@@ -87,6 +87,7 @@ namespace JalriZo
         bool SetDistance = true;
         double distanceTravelled = 0;
         double tripOdom = 0;
+        double interval = 0;
         bool Moving = false;
         int PicTimer = 0;
         int StopTimer = 0;
@@ -394,6 +395,7 @@ namespace JalriZo
         }
         private void StartBWUpdater()
         {
+            bwDeviceInfo.WorkerSupportsCancellation = true;
             bwDeviceInfo.DoWork += bwDeviceInfo_DoWork;
             bwDeviceInfo.RunWorkerCompleted += bwDeviceInfo_RunWorkerCompleted;
             bwDeviceInfo.RunWorkerAsync();
@@ -409,26 +411,32 @@ namespace JalriZo
             {
                 if (CheckUSB)
                 {
-                    // This worker runs off the UI thread. Only the Update* calls are marshalled
-                    // through RunOnUiThread.
-                    plow.Visibility = ViewStates.Visible;
-                    wing.Visibility = ViewStates.Visible;
-                    tow.Visibility =  ViewStates.Visible;
-                   
-                    this.RunOnUiThread(() => UpdateUsbStatus());
+                    // This worker runs off the UI thread, so the views are touched only through
+                    // RunOnUiThread.
+                    this.RunOnUiThread(() =>
+                    {
+                        plow.Visibility = ViewStates.Visible;
+                        wing.Visibility = ViewStates.Visible;
+                        tow.Visibility =  ViewStates.Visible;
+                        UpdateUsbStatus();
+                    });
                  
 
                     Thread.Sleep(1000);
                 }
                 else
                 {
-                    plow.Visibility = ViewStates.Gone;
-                    wing.Visibility = ViewStates.Gone;
-                    tow.Visibility = ViewStates.Gone;
+                    this.RunOnUiThread(() =>
+                    {
+                        plow.Visibility = ViewStates.Gone;
+                        wing.Visibility = ViewStates.Gone;
+                        tow.Visibility = ViewStates.Gone;
+                    });
 
                     // Timeout is in milliseconds, so each service call waits up to 9 seconds.
                     service.Timeout = 9000;
-                    deviceInfo = service.GetDeviceInfo(RequestObj(), Connections.devID);
+                    try { deviceInfo = service.GetDeviceInfo(RequestObj(), Connections.devID); }
+                    catch (Exception ex) { deviceInfo = null; Connections.messLog.Flush("Failed to Get Device Info: {0}", ex.Message); }
                    
                     this.RunOnUiThread(() => updateStatusScreen());
                     
@@ -517,6 +525,7 @@ namespace JalriZo
             base.OnDestroy();
             StopService(new Intent(this, typeof(PhotoService)));
             Connections.PhotoServiceRuning = false;
+            bwDeviceInfo.CancelAsync();
 
         }
 
@@ -542,6 +551,7 @@ namespace JalriZo
         {
             try
             {
+                textToSpeech?.Shutdown();
                 textToSpeech = new Android.Speech.Tts.TextToSpeech(this, this, "com.google.android.tts");
             
                 List<string> defaults = new List<string>();
@@ -968,6 +978,7 @@ namespace JalriZo
               DispatchDiag.SetMessage("Getting Route Info....");
               DispatchDiag.SetCancelable(false);
               DispatchDiag.Show();
+              DispatchBw = new BackgroundWorker();
               DispatchBw.WorkerReportsProgress = false;
               DispatchBw.WorkerSupportsCancellation = true;
               DispatchBw.DoWork += DispatchBw_DoWork;
@@ -1076,6 +1087,7 @@ namespace JalriZo
             // from using it.
             cameraFree = false;
             camera?.Release();
+            frm.RemoveView(textureView);
 
             eventTimer.Stop();
             _locMgr.RemoveUpdates(this);
@@ -1143,8 +1155,8 @@ namespace JalriZo
             Connections.gpsLong = (decimal)currentLocation.Longitude;
             Connections.GpsSpeed = Convert.ToInt32(location.Speed);
             // The flag is cleared before the worker starts, so the next fix does not start a
-            // second dispatch fetch.
-            if (Connections.dispatch)
+            // second dispatch fetch. A dispatch that comes while one is fetched waits for it.
+            if (Connections.dispatch && !DispatchBw.IsBusy)
             {
                 Connections.dispatch = false;
                 StartBWDispatchService();
@@ -1179,10 +1191,8 @@ namespace JalriZo
 
             double speed = location.Speed;
 
-            // interval is a local that starts at zero on every fix, so it only ever holds the
-            // current fix's speed. The "interval > 500" test below therefore needs a single
-            // reading above 500 m/s, not a sum over the trip.
-            double interval = 0;
+            // interval sums the metres since the truck last stopped, so the "interval > 500"
+            // test below takes a picture on stopping after more than 500 m.
 
             if (!double.IsNaN(location.Speed))
             {
@@ -1250,7 +1260,7 @@ namespace JalriZo
                         {
                             TakeAPicture(null, null);
                         }
-                        else if (!double.IsNaN(location.Bearing) && Math.Abs(LastHeading - location.Bearing) > 25)
+                        else if (!double.IsNaN(location.Bearing) && Math.Abs((location.Bearing - LastHeading + 540) % 360 - 180) > 25)
                         {
                             TakeAPicture(null, null);
                         }
@@ -1268,7 +1278,7 @@ namespace JalriZo
             windowLayout.CopyFrom(Window.Attributes);
             // Window brightness takes values from 0 to 1, and a negative value means follow the
             // system setting.
-            windowLayout.ScreenBrightness = (float)2;
+            windowLayout.ScreenBrightness = (float)0.2;
             Window.Attributes = windowLayout;
         }
 
@@ -1322,19 +1332,20 @@ namespace JalriZo
             LogDiag.SetMessage("Sending Logs....");
             LogDiag.SetCancelable(false);
             LogDiag.Show();
+            LogBw = new BackgroundWorker();
             LogBw.DoWork += LogBw_DoWork;
             LogBw.RunWorkerCompleted += LogBw_RunWorkerCompleted;
             LogBw.RunWorkerAsync();
         }
 
-        async void LogBw_DoWork(object sender, DoWorkEventArgs e)
+        void LogBw_DoWork(object sender, DoWorkEventArgs e)
         {
             DirectoryInfo LogDirectory = new DirectoryInfo(Android.OS.Environment.ExternalStorageDirectory + "/LORDEROServices/Logs");
             var Logs = LogDirectory.GetFiles();
             try
             {
-                // The worker returns here before sending anything. RunWorkerCompleted still runs
-                // and reports "Log Files Sent".
+                // The worker returns here before sending anything, and RunWorkerCompleted reports
+                // nothing more.
                 if (Logs.Length == 0)
                 {
                     // Setting Dialog Title
@@ -1346,7 +1357,8 @@ namespace JalriZo
                         return;
                     });
                     // Showing Alert Message
-                    builder.Show();
+                    RunOnUiThread(() => builder.Show());
+                    e.Cancel = true;
                     return;
                 }
 
@@ -1356,10 +1368,11 @@ namespace JalriZo
                     var logData = System.IO.File.ReadAllBytes(log.FullName);
                     // Each file is uploaded under the phone identifier as a prefix. The files are
                     // sent one at a time.
-                    var result = await ObjectSender.SendLogs("logs", logName, logData);
+                    var result = ObjectSender.SendLogs("logs", logName, logData).Result;
+                    if (!result) { e.Result = false; }
                 }
             }
-            catch (Exception ex) { Connections.messLog.Flush("Failed to Send Logs: {0}", ex.Message); }
+            catch (Exception ex) { e.Result = false; Connections.messLog.Flush("Failed to Send Logs: {0}", ex.Message); }
         }
 
 
@@ -1377,9 +1390,10 @@ namespace JalriZo
         private void LogBw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e1)
         {
             LogDiag.Hide();
+            if (e1.Cancelled) return;
 
             AlertDialog.Builder builder = new AlertDialog.Builder(this);
-            builder.SetMessage("Log Files Sent");
+            builder.SetMessage(e1.Error == null && e1.Result == null ? "Log Files Sent" : "Failed to Send Logs");
             builder.SetCancelable(true);
             builder.SetNegativeButton("OK", (s, eventArgs) =>
             {

@@ -124,8 +124,9 @@ namespace JalriZo.Tests
 				Gps(device, 1, 60, 140);
 				Pic(device, 3);
 				Gps(device, 4, 0, 140);
+				Pic(device, 4);
 				Gps(device, 1, 250, 140);
-				Pic(device, 3);
+				Pic(device, 4);
 			}
 		}
 
@@ -177,6 +178,7 @@ namespace JalriZo.Tests
 				device.Run("type txtInterval 50");
 				device.Run("tap btnSave");
 				Assert.Contains("(MainActivity)", device.Screen);
+				Assert.Single(device.Screen.Split('\n'), l => l.Trim() == "TextureView");
 				Assert.Contains("<Interval>50</Interval>", File.ReadAllText(file));
 				Gps(device, 5, 20, 90);
 				Pic(device, 1);
@@ -184,7 +186,7 @@ namespace JalriZo.Tests
 		}
 
 		[Fact]
-		public void SendLogs_UploadsEachLogFileUnderHandcode()
+		public void SendLogs_UploadsEachLogFileUnderHandcode_BeforeSayingSent_OnceEachTime()
 		{
 			var storage = Session.Commissioned(servers);
 			using (var device = Session.LogIn(new Device(storage)))
@@ -193,9 +195,11 @@ namespace JalriZo.Tests
 				Session.Until(device, "[dialog] \"Log Files Sent\"");
 				var logs = Files(Path.Combine(storage, "LORDEROServices/Logs"), "*").Select(f => Handcode(storage) + "-" + Path.GetFileName(f) + "._S3rver_object").ToList();
 				Assert.NotEmpty(logs);
-				for (int i = 0; i < 40 && !logs.All(l => File.Exists(Path.Combine(servers.StoreDir, "logs", l))); i++)
-					device.Run("wait 500");
 				Assert.All(logs, l => Assert.True(File.Exists(Path.Combine(servers.StoreDir, "logs", l)), l));
+				device.Run("dialog OK");
+				device.Run("menu Send Logs");
+				Session.Until(device, "[dialog] \"Log Files Sent\"");
+				Assert.Single(device.Screen.Split('\n'), l => l.StartsWith("[dialog]"));
 			}
 		}
 	}

@@ -71,16 +71,27 @@ namespace JalriZo.Tests
 		Device Dispatched (out string output)
 		{
 			var storage = Session.Commissioned (servers);
+			Dispatch (2);
+			var device = Session.LogIn (new Device (storage), Session.Driver, 2);
+			output = Receive (device);
+			return device;
+		}
+
+		void Dispatch (int route)
+		{
 			var data = XDocument.Load (servers.DataFile);
 			XNamespace ns = "http://www.lordero.ca/";
 			data.Descendants (ns + "Truck").Single (t => (string)t.Element (ns + "UnitNum") == "T300")
-				.Add (new XElement (ns + "Dispatch", new XElement (ns + "routeId", 2), new XElement (ns + "driver", "Dan"), new XElement (ns + "operations", "Spott")));
+				.Add (new XElement (ns + "Dispatch", new XElement (ns + "routeId", route), new XElement (ns + "driver", "Dan"), new XElement (ns + "operations", "Spott")));
 			data.Save (servers.DataFile);
-			var device = Session.LogIn (new Device (storage), Session.Driver, 2);
-			output = "";
+		}
+
+		static string Receive (Device device)
+		{
+			var output = "";
 			for (int i = 0; i < 20 && !output.Contains ("[speak] New Route Information Recieved"); i++)
 				output += device.Run ("gps 44.0 -79.45 5") + device.Run ("wait 1000");
-			return device;
+			return output;
 		}
 
 		[Fact]
@@ -92,6 +103,9 @@ namespace JalriZo.Tests
 				var walk = string.Concat (new[] { "44.0128", "44.019", "44.016", "44.019", "44.019" }.Select (lat => device.Run ($"gps {lat} -79.45 5")));
 				Assert.Equal (new[] { "Waypoint King Road North reached", "Waypoint King Road Centre reached", "Waypoint King Road South reached", "Route complete" },
 					walk.Split ('\n').Where (l => l.StartsWith ("[speak] ")).Select (l => l.Substring (8)));
+				device.Run ("wait 6000");
+				Dispatch (1);
+				Assert.Single (Receive (device).Split ('\n'), l => l.StartsWith ("[speak] New Route"));
 			}
 		}
 

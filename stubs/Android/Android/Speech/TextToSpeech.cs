@@ -27,6 +27,7 @@ namespace Android.Speech.Tts
 		public LanguageAvailableResult SetLanguage (Java.Util.Locale loc) => IsLanguageAvailable (loc);
 		public OperationResult SetPitch (float pitch) => OperationResult.Success;
 		public OperationResult SetSpeechRate (float rate) => OperationResult.Success;
+		public void Shutdown () => ready = false;
 
 		public OperationResult Speak (string text, QueueMode queueMode, IDictionary<string, string> @params)
 		{
