@@ -63,6 +63,21 @@ namespace JalriZo.Tests
 			return p;
 		}
 
+		/// <summary>Runs the steps while the fleet stand-in fails every call (its data file emptied), then restores it.</summary>
+		public void WhileFleetFails(Action steps)
+		{
+			var data = File.ReadAllText(DataFile);
+			try
+			{
+				File.WriteAllText(DataFile, "");
+				steps();
+			}
+			finally
+			{
+				File.WriteAllText(DataFile, data);
+			}
+		}
+
 		public void Dispose()
 		{
 			foreach (var p in new[] { fleet, store })

@@ -36,14 +36,10 @@ namespace JalriZo.Tests
 				Assert.Contains ("lstYard [0/2] \"North Yard\"", device.Screen);
 				device.Run ("dialog Ok");
 				// a second Save that the fleet service fails is no success
-				var data = File.ReadAllText (servers.DataFile);
-				try {
-					File.WriteAllText (servers.DataFile, "");
+				servers.WhileFleetFails (() => {
 					device.Run ("tap btnGenReport");
 					Session.Until (device, "[dialog] Failed to get Settings");
-				} finally {
-					File.WriteAllText (servers.DataFile, data);
-				}
+				});
 				device.Run ("dialog Cancel");
 				Assert.Contains ("lstYard [1/2] \"South Yard\"", device.Run ("pick lstYard 1"));
 				device.Run ("tap btnDone");

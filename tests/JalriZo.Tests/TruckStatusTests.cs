@@ -202,14 +202,10 @@ public class TruckStatusDeviceTests
 	public void StatusScreen_FleetFault_ShowsChecksFailed_ThenRefreshesAgain()
 	{
 		using (var device = Session.LoggedIn(servers)) {
-			var data = File.ReadAllText(servers.DataFile);
-			try {
-				File.WriteAllText(servers.DataFile, "");
+			servers.WhileFleetFails(() => {
 				device.Run("start Status");
 				Session.Until(device, "TemperatureBox \"Temperature\" button android:IcDelete");
-			} finally {
-				File.WriteAllText(servers.DataFile, data);
-			}
+			});
 			Session.Until(device, "TemperatureBox \"Temperature\" button tick", 40000);
 		}
 	}
