@@ -229,8 +229,8 @@ namespace JalriZo
                 // spinnerList. It is also kept as pptType, so Next saves the type shown even when
                 // the group's handler is not attached yet.
                 pptType = Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1]);
-                rb.Check(rb.GetChildAt(Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1])).Id);
-                Spinner currSp = spinnerList[Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1])];
+                rb.Check(rb.GetChildAt(pptType).Id);
+                Spinner currSp = spinnerList[pptType];
                 currSp.Enabled = true;
                 if (pptLvlLength != 0)
                 {

@@ -192,7 +192,7 @@ namespace JalriZo
             if (windSLength != 0)
                 {
                     windS = Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1]);
-                    selectButton(Wind,Wind[Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1])]);
+                    selectButton(Wind,Wind[windS]);
                     windDirection.Enabled = true;
                 }
 
@@ -200,25 +200,25 @@ namespace JalriZo
                 {
                     visib = Convert.ToInt32(LorderoReport.rptData.visibility[visibLength - 1]);
 
-                    selectButton(Visibility, Visibility[Convert.ToInt32(LorderoReport.rptData.visibility[ visibLength - 1])]);
+                    selectButton(Visibility, Visibility[visib]);
                 }
                 if (skyLength != 0)
                 {
                     sky = Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1]);
-                    selectButton(Sky, Sky[Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1])]);
+                    selectButton(Sky, Sky[sky]);
                 }
 
                 if (fogLength != 0)
                 {
                     fog = Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength - 1]);
-                    selectButton(Fog, Fog[Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength- 1])]);
+                    selectButton(Fog, Fog[fog]);
                 }
 
                 if (driftLength != 0)
                 {
                     drift = Convert.ToInt32(LorderoReport.rptData.drifting[driftLength - 1]);
                     
-                    selectButton(Drifting, Drifting[Convert.ToInt32(LorderoReport.rptData.drifting[driftLength- 1])]);
+                    selectButton(Drifting, Drifting[drift]);
 
                 }
 

@@ -134,7 +134,7 @@ namespace JalriZo
                     // Kept in road too, so saving without a click stores the condition shown.
                     road = Convert.ToInt32(LorderoReport.rptData.roadCondition[roadLength - 1]);
 
-                    roadCondtion[Convert.ToInt32(LorderoReport.rptData.roadCondition[roadLength - 1])].SetBackgroundResource(Resource.Drawable.tab2selected);
+                    roadCondtion[road].SetBackgroundResource(Resource.Drawable.tab2selected);
 					
                 }
            
