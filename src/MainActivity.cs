@@ -666,7 +666,7 @@ namespace JalriZo
             p += System.Runtime.InteropServices.Marshal.SizeOf(v);
             return v;
         }
-        DateTime TryToEncode(byte[] data, ref int p)
+        DateTime TryToDecode(byte[] data, ref int p)
         {
             DateTime d = DateTime.MinValue;
             try
@@ -1124,7 +1124,7 @@ namespace JalriZo
             Log.Info("LocationClient", "Now disconnected from client");
             Connections.messLog.Flush("GPS Disconnected");
         }
-        public void OnConnectionFailed(ConnectionResult bundle)
+        public void OnConnectionFailed(ConnectionResult connectionResult)
         {
             Log.Info("LocationClient", "Connection failed, attempting to reach google play services");
             Connections.messLog.Flush("GPS Connection failed");
@@ -1143,8 +1143,8 @@ namespace JalriZo
               option.SetTitle("My Pos");
               option.InvokeIcon(BitmapDescriptorFactory.DefaultMarker(180));
               _map.AddMarker(option);
-              var camera = CameraUpdateFactory.NewLatLngZoom(position,15);
-              _map.MoveCamera(camera);
+              var cameraUpdate = CameraUpdateFactory.NewLatLngZoom(position,15);
+              _map.MoveCamera(cameraUpdate);
             }
 
             Connections.gpsAccuracy = location.Accuracy;

@@ -87,7 +87,7 @@ namespace JalriZo
 									try
 									{
 										int index = 0;
-										data.date = TryToEncode (packet, ref index);
+										data.date = TryToDecode (packet, ref index);
 										// Coordinates are stored as degrees times 10^7, e.g.
 										// 450000000 becomes 45.0.
 										data.lat = (double)this.GetInt32 (packet, ref index) / 10000000;
@@ -186,7 +186,7 @@ namespace JalriZo
 			return ret;
 		}
 
-		DateTime TryToEncode(byte[] data, ref int p){
+		DateTime TryToDecode(byte[] data, ref int p){
 			DateTime dt = DateTime.MinValue;
 			try{
 				// Bytes are year since 2000, month, day, hour, minute, second; an invalid value

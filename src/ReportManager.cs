@@ -129,15 +129,15 @@ namespace JalriZo
                 alert.Show(); 
             }
 
-            WebService.ReportData send = new WebService.ReportData(); 
+            WebService.ReportData report = new WebService.ReportData(); 
             foreach(FileInfo f in Files)
             {
                 // Every file in the folder is read as a report, so any file there has to
                 // deserialize.
-                send = SerializeTools.deserializeReport(f.FullName);
+                report = SerializeTools.deserializeReport(f.FullName);
                 CheckBox cb = new CheckBox(this.ApplicationContext);
 
-                if (send.Sent)
+                if (report.Sent)
                 {
                     cb.SetTextColor(Color.ForestGreen);
                 }

@@ -70,9 +70,9 @@ namespace JalriZo
 
             // The handler is attached after loadReport, so a restored selection set before
             // attaching is not routed through currentSp_ItemSelected.
-            foreach (Spinner obj in spinnerList)
+            foreach (Spinner spinner in spinnerList)
             {
-                obj.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(currentSp_ItemSelected);
+                spinner.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(currentSp_ItemSelected);
             }
         }
 
@@ -195,10 +195,10 @@ namespace JalriZo
             for (int i = 0; i < layout.ChildCount; i++)
             {
 
-                Spinner pptLvl = (Spinner)layout.GetChildAt(i);
-                pptLvl.SetSelection(0);
-                pptLvl.Enabled = false;
-                spinnerList.Add(pptLvl);
+                Spinner lvlSpinner = (Spinner)layout.GetChildAt(i);
+                lvlSpinner.SetSelection(0);
+                lvlSpinner.Enabled = false;
+                spinnerList.Add(lvlSpinner);
             }
         }
         private void switchTabInActivity()
