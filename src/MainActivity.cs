@@ -1098,8 +1098,7 @@ namespace JalriZo
         private bool IsGooglePlayServicesInstalled()
         {
             int queryResult = GooglePlayServicesUtil.IsGooglePlayServicesAvailable(this);
-            // 0 is ConnectionResult.SUCCESS.
-            if (queryResult == 0)  // ConnectionResult.SUCCESS)
+            if (queryResult == ConnectionResult.Success)
             {
                 Log.Info("MainActivity", "Google Play Services is installed on this device.");
                 return true;
@@ -1141,7 +1140,7 @@ namespace JalriZo
               MarkerOptions option = new MarkerOptions();
               option.SetPosition(position);
               option.SetTitle("My Pos");
-              option.InvokeIcon(BitmapDescriptorFactory.DefaultMarker(180));
+              option.InvokeIcon(BitmapDescriptorFactory.DefaultMarker(BitmapDescriptorFactory.HueCyan));
               _map.AddMarker(option);
               var cameraUpdate = CameraUpdateFactory.NewLatLngZoom(position,15);
               _map.MoveCamera(cameraUpdate);

@@ -131,15 +131,15 @@ namespace JalriZo
 
             Button now = new Button(this.ApplicationContext) { };
             now.SetBackgroundResource(Resource.Drawable.nowBtn);
-            now.SetTextAppearance(this.ApplicationContext, 2131296271);
+            now.SetTextAppearance(this.ApplicationContext, Resource.Style.Widget_TextView_DarkBackground);
             now.Text = "Now";
             now.Gravity = GravityFlags.Center;
             now.Click += new EventHandler(now_Click);
             controls.now = now;
 
-            Button delete = new Button(this.ApplicationContext, null, 2131296272);
+            Button delete = new Button(this.ApplicationContext, null, Resource.Style.Widget_Button_Light);
             delete.SetBackgroundResource(Resource.Drawable.nowBtn);
-            delete.SetTextAppearance(this.ApplicationContext, 2131296271);
+            delete.SetTextAppearance(this.ApplicationContext, Resource.Style.Widget_TextView_DarkBackground);
             delete.Gravity = GravityFlags.Center;
             delete.Text = "Delete";
             delete.Click += new EventHandler(delete_Click);
