@@ -83,8 +83,7 @@ public sealed class MAQueue
 	private float[] getEMAValues()
 	{
 		var values = new float[3];
-		var sList = list;
-		lock (sList)
+		lock (list)
 		{
 			if (list.Count < N)
 			{

@@ -71,7 +71,7 @@ namespace JalriZo
         MediaPlayer player;
         int picCount;
         TelephonyManager mngr;
-        Meter dist = (Meter)0;
+        Meter dist = 0;
         private LocationManager _locMgr;
         private TextureView textureView;
         private Android.Hardware.Camera camera;
@@ -537,7 +537,7 @@ namespace JalriZo
         public void turnUpBrightness()
         {
             windowLayout.CopyFrom(Window.Attributes);
-            windowLayout.ScreenBrightness = (float)1;
+            windowLayout.ScreenBrightness = 1;
             Window.Attributes = windowLayout;
         }
 

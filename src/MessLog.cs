@@ -157,7 +157,7 @@ namespace JalriZo
             {
                 try
                 {
-                    int LastItem = (int)Count - 1;
+                    int LastItem = Count - 1;
                     this[LastItem] = this[LastItem] + mess;
                 }
                 catch
@@ -249,7 +249,7 @@ namespace JalriZo
                         // use day of month rather than day of week, May 2022
                         if (this.FullMonth)
                         {
-                            i = (int)DateTime.Now.Day;
+                            i = DateTime.Now.Day;
                         }
                         else
                         {

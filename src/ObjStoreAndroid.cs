@@ -177,9 +177,8 @@ namespace JalriZo
                 request.ContentType = "image/jpeg";
 
 
-                var response = await _client.PutObjectAsync(request);
+                PutObjectResponse RESPONSE = await _client.PutObjectAsync(request);
 
-                PutObjectResponse RESPONSE = response;
                 if (RESPONSE.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
                     Android.Util.Log.Error("SendPictureObj", RESPONSE.HttpStatusCode.ToString());
@@ -214,9 +213,8 @@ namespace JalriZo
                 request.AutoCloseStream = true;
 
 
-                var response = await _client.PutObjectAsync(request);
+                PutObjectResponse RESPONSE = await _client.PutObjectAsync(request);
 
-                PutObjectResponse RESPONSE = response;
                 if (RESPONSE.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
                     Android.Util.Log.Error("SendPictureData", RESPONSE.HttpStatusCode.ToString());
@@ -248,9 +246,8 @@ namespace JalriZo
                 request.InputStream = new MemoryStream(data, false);
                 request.AutoCloseStream = true;
 
-                var response = await _client.PutObjectAsync(request);
+                PutObjectResponse RESPONSE = await _client.PutObjectAsync(request);
                 
-                PutObjectResponse RESPONSE = response;
                 if (RESPONSE.HttpStatusCode != System.Net.HttpStatusCode.OK)
                 {
                     Connections.messLog.Flush("Send Log Data: {0}", RESPONSE.HttpStatusCode.ToString());

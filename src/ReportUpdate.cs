@@ -241,7 +241,7 @@ namespace JalriZo
                 case DATE_DIALOG_ID:
                     return new DatePickerDialog(this, OnDateSet, DateTime.Now.Year, DateTime.Now.Month - 1, DateTime.Now.Day);
                 case TIME_DIALOG_ID:
-                    return new TimePickerDialog(this, (EventHandler<TimePickerDialog.TimeSetEventArgs>)TimePickerCallback, DateTime.Now.Hour, DateTime.Now.Minute, true);
+                    return new TimePickerDialog(this, TimePickerCallback, DateTime.Now.Hour, DateTime.Now.Minute, true);
             }
             return null;
         }

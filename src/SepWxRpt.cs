@@ -680,14 +680,13 @@ namespace JalriZo
         public JalriZo.WebService.Request RequestObj()
         {
             //DEFAULT_USER and DEFAULT_PASSWORD must be kept the same on the service side.
-            Request aRequest = new Request()
+            return new Request()
             {
                 UserName = DEFAULT_USER,
                 Password = DEFAULT_PASSWORD,
                 CustCode = Connections.customerCode,
                 CustId = Convert.ToInt32(Connections.customerId),
             };
-            return aRequest;
         }
     }
 }

@@ -146,14 +146,13 @@ namespace JalriZo
 
         public JalriZo.WebService.Request RequestObj()
         {
-            Request aRequest = new Request()
+            return new Request()
             {
                 UserName = DEFAULT_USER,
                 Password = DEFAULT_PASSWORD,
                 CustCode = Connections.customerCode,
                 CustId = Convert.ToInt32(Connections.customerId),
             };
-            return aRequest;
         }
     }
 }

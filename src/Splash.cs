@@ -175,8 +175,7 @@ namespace JalriZo
 		private int ConvertPixelsToDp (float pixelValue)
 		{
 			// Example: 480 px at density 1.5 gives 320 dp; the cast truncates toward zero.
-			var dp = (int)((pixelValue) / Resources.DisplayMetrics.Density);
-			return dp;
+			return (int)((pixelValue) / Resources.DisplayMetrics.Density);
 		}
 	
 

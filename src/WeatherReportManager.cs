@@ -84,9 +84,9 @@ namespace JalriZo
             tabhost.AddTab(spec3);
 
             // Set TabWidget main font size
-            ((ViewGroup) tabhost.TabWidget).GetChildAt(0).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 10;
-            ((ViewGroup) tabhost.TabWidget).GetChildAt(1).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 10;
-            ((ViewGroup) tabhost.TabWidget).GetChildAt(2).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 12;
+            tabhost.TabWidget.GetChildAt(0).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 10;
+            tabhost.TabWidget.GetChildAt(1).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 10;
+            tabhost.TabWidget.GetChildAt(2).FindViewById<TextView>(Android.Resource.Id.Title).TextSize = 12;
 
             //hide keyboard
             tabhost.TabChanged += new EventHandler<TabHost.TabChangeEventArgs>(tabhost_TabChanged);

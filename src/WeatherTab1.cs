@@ -228,13 +228,13 @@ namespace JalriZo
                 // The saved type is used directly as a child index for both the radio group and
                 // spinnerList. It is also kept as pptType, so Next saves the type shown even when
                 // the group's handler is not attached yet.
-                pptType = Convert.ToInt32(LorderoReport.rptData.percipitationType[pptTypeLength - 1]);
+                pptType = LorderoReport.rptData.percipitationType[pptTypeLength - 1];
                 rb.Check(rb.GetChildAt(pptType).Id);
                 Spinner currSp = spinnerList[pptType];
                 currSp.Enabled = true;
                 if (pptLvlLength != 0)
                 {
-                    currSp.SetSelection(Convert.ToInt32(LorderoReport.rptData.percipitationLvl[pptLvlLength - 1]));
+                    currSp.SetSelection(LorderoReport.rptData.percipitationLvl[pptLvlLength - 1]);
                 }
                 else
                 {

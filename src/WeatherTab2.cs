@@ -191,32 +191,32 @@ namespace JalriZo
             // Each restored choice is also kept in its field, so Next saves what the screen shows.
             if (windSLength != 0)
                 {
-                    windS = Convert.ToInt32(LorderoReport.rptData.windStrength[windSLength - 1]);
+                    windS = LorderoReport.rptData.windStrength[windSLength - 1];
                     selectButton(Wind,Wind[windS]);
                     windDirection.Enabled = true;
                 }
 
                 if (visibLength != 0)
                 {
-                    visib = Convert.ToInt32(LorderoReport.rptData.visibility[visibLength - 1]);
+                    visib = LorderoReport.rptData.visibility[visibLength - 1];
 
                     selectButton(Visibility, Visibility[visib]);
                 }
                 if (skyLength != 0)
                 {
-                    sky = Convert.ToInt32(LorderoReport.rptData.cloudCondition[skyLength - 1]);
+                    sky = LorderoReport.rptData.cloudCondition[skyLength - 1];
                     selectButton(Sky, Sky[sky]);
                 }
 
                 if (fogLength != 0)
                 {
-                    fog = Convert.ToInt32(LorderoReport.rptData.fogLvl[fogLength - 1]);
+                    fog = LorderoReport.rptData.fogLvl[fogLength - 1];
                     selectButton(Fog, Fog[fog]);
                 }
 
                 if (driftLength != 0)
                 {
-                    drift = Convert.ToInt32(LorderoReport.rptData.drifting[driftLength - 1]);
+                    drift = LorderoReport.rptData.drifting[driftLength - 1];
                     
                     selectButton(Drifting, Drifting[drift]);
 
@@ -226,7 +226,7 @@ namespace JalriZo
                 {
                     // Position 0 is accepted for wind direction, unlike the level spinner in step
                     // 1.
-                    windDirection.SetSelection(Convert.ToInt32(LorderoReport.rptData.windDirection[windDLength - 1]));
+                    windDirection.SetSelection(LorderoReport.rptData.windDirection[windDLength - 1]);
                 }
                    
         }

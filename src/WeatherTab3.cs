@@ -132,7 +132,7 @@ namespace JalriZo
                 if (roadLength != 0)
                 {
                     // Kept in road too, so saving without a click stores the condition shown.
-                    road = Convert.ToInt32(LorderoReport.rptData.roadCondition[roadLength - 1]);
+                    road = LorderoReport.rptData.roadCondition[roadLength - 1];
 
                     roadCondtion[road].SetBackgroundResource(Resource.Drawable.tab2selected);
 					

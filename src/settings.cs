@@ -95,7 +95,7 @@ namespace JalriZo
                         
             RetrieveSetting();
             btnSave.Enabled = false;
-            lblVersion.Text = Connections.version.ToString();
+            lblVersion.Text = Connections.version;
             Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
             
             //Spinner clicklisteren

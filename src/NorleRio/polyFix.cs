@@ -13,8 +13,8 @@ namespace NorleRio
 
         public LatLong(double latitude, double longitude)
         {
-            this.Latitude = (double?)latitude;
-            this.Longitude = (double?)longitude;
+            this.Latitude = latitude;
+            this.Longitude = longitude;
         }
 
         public override string ToString()
