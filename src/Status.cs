@@ -184,11 +184,11 @@ namespace JalriZo
 		private void bwDeviceInfo_DoWork (object sender, DoWorkEventArgs e)
 		{
 			BackgroundWorker worker = sender as BackgroundWorker;
-			// The local shadows the DCDstatus class; it is fixed once at start, so creating the
-			// folder later does not switch sources until the screen is reopened.
-			bool DCDstatus = Directory.Exists (documentsPath);						
+			// Fixed once at start, so creating the folder later does not switch sources until the
+			// screen is reopened.
+			bool dcdFolderExists = Directory.Exists (documentsPath);						
 			while (!worker.CancellationPending) {					
-				if (DCDstatus) {
+				if (dcdFolderExists) {
 					this.RunOnUiThread (() => UpdateUsbStatus ());
 					System.Threading.Thread.Sleep (1000);
 				} else {					
